@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class SecondBorderEventControl : MonoBehaviour
+{
+    public void OnCkickButtonBuyAction()
+    {
+
+    }
+    public void OnCkickButtonEquipAction()
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TankPhysicsDef : MonoBehaviour {
+
+    public float Mass = 5;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class BaseConfig
+{
+
+    public BaseConfig()
+    {
+
+    }
+
+    public static void ReadConfig(byte[] bytes)
+    {
+
+    }
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DataConfig : BaseConfig
+{
+    protected static Dictionary<int, DataConfig> mDictionary = new Dictionary<int, DataConfig>();
+
+    public DataConfig() { }
+
+    public static void ReadConfig()
+    {
+        TextAsset asset = Resources.Load("XML/DataConfig", typeof(TextAsset)) as TextAsset;
+        LoadCSV(asset);
+    }
+
+    public static void ReadConfig(byte[] bytes)
+    {
+        LoadCSV(bytes);
+    }
+
+    protected static bool LoadCSV(UnityEngine.TextAsset asset)
+    {
+        ByteReader reader = new ByteReader(asset);
+        // skip
+        BetterList<string> values = reader.ReadCSV();
+        values = reader.ReadCSV();
+        int size = values.size;
+        string[] attributes = new string[size];
+        for (int i = 0; i < size; i++)
+        {
+            attributes[i] = values[i];
+        }
+
+        // config row
+        values = reader.ReadCSV();
+        while (values != null)
+        {
+            AddCSV(values, attributes);
+            values = reader.ReadCSV();
+        }
+        return true;
+    }
+
+    protected static void AddCSV(BetterList<string> value, string[] attributes)
+    {
+        DataConfig config = new DataConfig();
+        mDictionary.Add(int.Parse(value[0]), config);
+    }
+
+    protected static bool LoadCSV(byte[] bytes)
+    {
+        ByteReader reader = new ByteReader(bytes);
+        // skip
+        BetterList<string> values = reader.ReadCSV();
+        values = reader.ReadCSV();
+        int size = values.size;
+        string[] attributes = new string[size];
+        for (int i = 0; i < size; i++)
+        {
+            attributes[i] = values[i];
+        }
+
+        // config row
+        values = reader.ReadCSV();
+        while (values != null)
+        {
+            AddCSV(values, attributes);
+            values = reader.ReadCSV();
+        }
+        return true;
+    }
+
+    public static int Size { get { return mDictionary.Count; } }
+
+    public static DataConfig ReadConfigItem(int id)
+    {
+        if (mDictionary == null)
+            return null;
+        DataConfig outvalue = null;
+        if (!mDictionary.TryGetValue(id, out outvalue))
+            return null;
+        return outvalue;
+    }
+}

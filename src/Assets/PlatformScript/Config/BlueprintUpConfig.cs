@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System;
+using UnityEngine;
+
+public class BlueprintUpConfig : BaseConfig 
+{  
+	//种类
+	public int Type;
+	//需要数量
+	public int RequireNum;
+	//需要道具
+	public int RequireItem;
+	public BlueprintUpConfig()
+	{
+	}
+	protected static Dictionary<int, BlueprintUpConfig> mDictionary = new Dictionary<int, BlueprintUpConfig>();
+	public static void ReadConfig()
+	{
+		TextAsset asset = Resources.Load("XML/BlueprintUpConfig", typeof(TextAsset)) as TextAsset;
+		LoadCSV(asset);
+	}
+	public static void ReadConfig (byte[] bytes) {
+		LoadCSV(bytes);
+	}
+	protected static bool LoadCSV(TextAsset asset)
+	{
+		ByteReader reader = new ByteReader(asset);
+		BetterList<string> csvFirstLine = reader.ReadCSV();
+		BetterList<string> csvSecondLine = reader.ReadCSV();
+		int size = csvSecondLine.size;
+		string[] attribute = new string[size];
+		for (int i=0; i<size; ++i)
+		{
+			attribute[i] = csvSecondLine[i];
+		}
+		BetterList<string> csvLine = reader.ReadCSV();
+		while (csvLine != null)
+		{
+			AddCSV(csvLine, attribute);
+			csvLine = reader.ReadCSV();
+		}
+		return true;
+	}
+	protected static void AddCSV(BetterList<string> value, string[] attributes)
+	{
+		BlueprintUpConfig temp = new BlueprintUpConfig();
+		temp.Type = int.Parse(value[0]);
+		temp.RequireNum = int.Parse(value[1]);
+		temp.RequireItem = int.Parse(value[2]);
+		mDictionary.Add(int.Parse(value[0]), temp);
+	}
+	protected static bool LoadCSV(byte[] bytes)
+	{
+		ByteReader reader = new ByteReader(bytes);
+		BetterList<string> csvFirstLine = reader.ReadCSV();
+		BetterList<string> csvSecondLine = reader.ReadCSV();
+		int size = csvSecondLine.size;
+		string[] attribute = new string[size];
+		for (int i=0; i<size; ++i)
+		{
+			attribute[i] = csvSecondLine[i];
+		}
+		BetterList<string> csvLine = reader.ReadCSV();
+		while (csvLine != null)
+		{
+			AddCSV(csvLine, attribute);
+			csvLine = reader.ReadCSV();
+		}
+		return true;
+	}
+	public static int Size
+	{
+		get 
+		{
+			return mDictionary.Count;
+		}
+	}
+	public static BlueprintUpConfig ReadConfigItem(int id)
+	{
+		if (null == mDictionary)
+		{
+			return null;
+		}
+		BlueprintUpConfig temp = null;
+		if (false == mDictionary.TryGetValue(id, out temp))
+		{
+			return null;
+		}
+		return temp;
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using ProtoBuf;
+
+namespace game_common.net_msg
+{
+  [Serializable, ProtoContract(Name=@"MsgRequestJoinGuild")]
+  public class MsgRequestJoinGuild : ProtoBuf.Net.Msg
+  {
+    public MsgRequestJoinGuild()
+	{
+		_MsgId = 3898674016;
+	}
+	
+    [ProtoMember(1, IsRequired = false, Name=@"name", DataFormat = DataFormat.Default)]
+    [System.ComponentModel.DefaultValue("")]
+    public string name = "";
+  
+    public override void Read(ProtoBuf.ProtoReader reader)
+    {
+      while (reader.ReadFieldHeader() > 0)
+      switch (reader.FieldNumber)
+      {
+        case 1:
+            name = reader.ReadString();
+        break;
+        default:
+          reader.SkipField();
+        break;
+      }
+    }
+  
+    public override void Write(ProtoBuf.ProtoWriter writer)
+    {
+    if (name != "")
+      {
+        ProtoWriter.WriteFieldHeader(1, WireType.String,writer);
+  ProtoWriter.WriteString(name,writer);
+    }
+    }
+  }
+  
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ShopGoldNotice : MonoBehaviour
+{
+    [SerializeField]
+    private UILableSprite LableSprite;
+
+}

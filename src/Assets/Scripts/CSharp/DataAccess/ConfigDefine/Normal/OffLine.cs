@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+public class OffLine : BaseConfig
+{
+protected static Dictionary<int, OffLine> mDictionary = new Dictionary<int, OffLine>();
+public int Type;
+public int Score;
+public int Coin;
+public string Name;
+public string Desctption;
+public static void ReadConfig()
+{
+	TextAsset asset=UnityEngine.Resources.Load("XML/OffLine", typeof(TextAsset)) as TextAsset;
+	LoadCSV(asset); 
+}
+public static void ReadConfig(byte[] bytes)
+{
+	LoadCSV(bytes );
+}
+protected static bool LoadCSV(TextAsset asset)
+{
+	ByteReader reader=new ByteReader(asset );
+	BetterList<string> line = reader.ReadCSV();
+	BetterList<string> attrSet = reader.ReadCSV();
+	int attrNum = attrSet.size;
+	string[] attrs = new string[attrNum];
+	for(int i=0; i<attrNum; ++i)
+	{
+		attrs[i] = attrSet[i];
+	}
+	BetterList<string> record=reader.ReadCSV ();
+	while( record!=null)
+	{
+		AddCSV(record,attrs );
+		record=reader.ReadCSV ();
+	}
+	return true;
+}
+protected static void AddCSV(BetterList<string> value,string[] attributes)
+{
+	OffLine var=new OffLine();
+	var.Type=int.Parse(value[0]);
+	var.Score=int.Parse(value[1]);
+	var.Coin=int.Parse(value[2]);
+	var.Name=value[3];
+	var.Desctption=value[4];
+	mDictionary.Add (int.Parse(value[0]),var);
+}
+protected static bool LoadCSV(byte[] bytes)
+{
+	ByteReader reader=new ByteReader(bytes );
+	BetterList<string> line = reader.ReadCSV();
+	BetterList<string> attrSet = reader.ReadCSV();
+	int attrNum = attrSet.size;
+	string[] attrs = new string[attrNum];
+	for(int i=0; i<attrNum; ++i)
+	{
+		attrs[i] = attrSet[i];
+	}
+	BetterList<string> record=reader.ReadCSV ();
+	while( record!=null)
+	{
+		AddCSV(record,attrs );
+		record=reader.ReadCSV ();
+	}
+	return true;
+}
+public static int  Size
+{
+	get
+	{
+	return mDictionary.Count;
+	}
+}
+public static OffLine ReadConfigItem(int id)
+{
+	if( mDictionary==null)
+	{
+	return null;
+	}
+	OffLine ret=null;	
+	if(!mDictionary.TryGetValue (id,out ret))
+	{
+	return null;
+	}
+	return ret;
+}
+}

@@ -1,0 +1,9 @@
+namespace AssemblyCSharp
+{
+	public class DialogPhase
+	{
+		public DialogPhase ()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MilitaryBindingParams : BindingParams
+{
+    [SerializeField] GameObject[] Propertys;
+}

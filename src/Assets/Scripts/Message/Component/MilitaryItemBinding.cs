@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MilitaryItemBinding : BindingParams
+{
+    [SerializeField] GameObject MainProperty;
+    [SerializeField] GameObject[] SubProperty;
+}

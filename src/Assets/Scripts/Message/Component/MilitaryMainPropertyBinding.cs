@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MilitaryMainPropertyBinding : MonoBehaviour
+{
+    [SerializeField] UILabel PropertyLevel;
+    [SerializeField] UISprite PropertyBorder;
+}

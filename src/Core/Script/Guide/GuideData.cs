@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GuideData : MonoBehaviour {
+    public string Content;
+    public GuideType Type;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LZMAUtil : MonoBehaviour {
+
+    public static void DecompressFile()
+    {
+
+    }
+}

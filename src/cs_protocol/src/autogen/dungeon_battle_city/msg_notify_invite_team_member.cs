@@ -1,0 +1,51 @@
+using System;
+using ProtoBuf;
+
+namespace game_common.net_msg{
+	[global::ProtoBuf.ProtoContract(Name = "MsgNotifyInviteTeamMember")]
+	
+	[global::System.Serializable]
+	public class MsgNotifyInviteTeamMember : global::ProtoBuf.Net.Msg
+	{
+		public MsgNotifyInviteTeamMember()
+		{
+			_MsgId = (uint)3815356768;
+		}
+		
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = "host_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+			[global::System.ComponentModel.DefaultValueAttribute(default(uint))]
+		public uint host_id;
+		public override void Read(ProtoBuf.ProtoReader reader)
+		{
+			int num;
+			while ((num = reader.ReadFieldHeader()) > 0)
+			{
+				switch(num)
+				{
+					
+					
+					case 1:
+						
+						
+
+						{
+							host_id = reader.ReadUInt32();
+						}
+						break;
+					default:
+						reader.SkipField();
+						break;
+				}
+			}
+		}
+		
+		public override void Write(ProtoBuf.ProtoWriter writer)
+		{
+			if(host_id != default(uint))
+			{
+						ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+					ProtoBuf.ProtoWriter.WriteUInt32(host_id, writer);
+			}
+		}
+		}
+		}
