@@ -97,11 +97,7 @@ namespace OzNet.Client
             {
                 return;
             }
-            byte[] body = msg.ToBytes();
-            byte[] frame = new byte[8 + body.Length];
-            BitConverter.TryWriteBytes(new Span<byte>(frame, 0, 4), body.Length);
-            BitConverter.TryWriteBytes(new Span<byte>(frame, 4, 4), msg._MsgId);
-            Buffer.BlockCopy(body, 0, frame, 8, body.Length);
+            byte[] frame = Frame(msg);
             try
             {
                 lock (sendLock)
@@ -170,7 +166,18 @@ namespace OzNet.Client
             }
         }
 
-        private static bool ReadFully(Stream s, byte[] buffer)
+        /// <summary>The message as it goes on the wire: [body length][_MsgId][protobuf body].</summary>
+        public static byte[] Frame(Msg msg)
+        {
+            byte[] body = msg.ToBytes();
+            byte[] frame = new byte[8 + body.Length];
+            BitConverter.TryWriteBytes(new Span<byte>(frame, 0, 4), body.Length);
+            BitConverter.TryWriteBytes(new Span<byte>(frame, 4, 4), msg._MsgId);
+            Buffer.BlockCopy(body, 0, frame, 8, body.Length);
+            return frame;
+        }
+
+        public static bool ReadFully(Stream s, byte[] buffer)
         {
             int read = 0;
             while (read < buffer.Length)

@@ -67,7 +67,7 @@ namespace Game.Tests
         [Fact]
         public void ArrivedFrameReachesItsListenerDuringUpdateOnly()
         {
-            RegisterAll(OzTcpClient.instance.Factory);
+            GameManager.Register(OzTcpClient.instance.Factory);
             TcpListener listener = Listen();
             Connect(listener);
             MsgResponseLogin received = null;
@@ -111,23 +111,6 @@ namespace Game.Tests
             OzTcpClient.instance.connectResultHandler -= handler;
             Assert.False(result);
             Assert.False(OzTcpClient.instance.isConnected);
-        }
-
-        internal static void RegisterAll(MsgFactory factory)
-        {
-            Login_register.Register(factory);
-            Scene_register.Register(factory);
-            TankData_register.Register(factory);
-            DungeonData_register.Register(factory);
-            GuildMsg_register.Register(factory);
-            RankListMsg_register.Register(factory);
-            Player_register.Register(factory);
-            PlayerMsg_register.Register(factory);
-            TankMsg_register.Register(factory);
-            Artemis_register.Register(factory);
-            DB_register.Register(factory);
-            Dungeon_register.Register(factory);
-            DaemonToolCS_register.Register(factory);
         }
 
         private static TcpListener Listen()

@@ -64,6 +64,17 @@ public static class GameUtil
 
     public static int NAME_MODIFY_COST = 0;
 
+    public const int MAIL_UNREAD = 0;                   //MailData.state 未读
+    public const int M1A1_TANK_ID = 2;                  //新手引导购买的坦克
+    public const float LOCK_HINT_TIME = 3.0f;           //提示显示时间
+    public const float WAITING_LOCK_TIME = 10.0f;       //等待服务器回复的锁屏时间
+    //奖励类型 (CommonAward)
+    public const int STYLE_GOLD = 1;
+    public const int STYLE_SCOPE = 2;
+    public const int STYLE_COIN = 3;
+    public const int STYLE_ENERGY = 7;
+    public const int STYLE_SKILL_POINT = 8;
+    public const int STYLE_RELIVE_AGAIN = 9;
     
 
     #endregion Const Value
@@ -105,7 +116,7 @@ public static class GameUtil
 
 	public static String AssetBundleExt = ".unity3d";
 	public static readonly string VersionPath = "version";
-	public static string GetTankShaderName(int coating , int decal , bool bShowEdge)
+	public static string GetTankShaderName(int coating , int decal , bool bShowEdge = false)
 	{
         StringBuilder builder = new StringBuilder();
         builder.Append("Tank/" );

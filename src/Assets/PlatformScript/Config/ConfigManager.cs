@@ -48,7 +48,7 @@ public class ConfigManager : MonoBehaviour
 			mInstance = this;
 		}
 	}
-	private bool bInit = false;
+	private static bool bInit = false;
 	public void OnInit() {
 		if (bInit) return;
 		UnityEngine.Object[] objs = null as UnityEngine.Object[];

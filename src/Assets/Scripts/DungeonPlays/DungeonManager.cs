@@ -277,7 +277,7 @@ public class DungeonManager
         rank_list.AddRange(data.rank_list);
     }
 
-    public void OnNotifyHint(ProtoBuf.Net.Msg msg, ProtoBuf.Net.MsgRouter target)
+    public void OnNotifyHint(ProtoBuf.Net.Msg msg, ProtoBuf.Net.MsgRouter router)
     {
         game_common.net_msg.MsgNotifyHint data = (game_common.net_msg.MsgNotifyHint)msg;
         if (!mMapPlayer.ContainsKey(data.hit_id)

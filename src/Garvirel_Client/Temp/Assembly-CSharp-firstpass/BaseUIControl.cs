@@ -5,7 +5,7 @@ public class BaseUIControl : MonoBehaviour
     protected GameObject mOffset;
     protected Transform mTrans;
     private bool bCanVisiable = true;
-    protected void Awake()
+    protected virtual void Awake()
     {
         mTrans = transform;
         Transform obj = mTrans.FindChild("Offset");
@@ -22,7 +22,7 @@ public class BaseUIControl : MonoBehaviour
     /// <summary>
     /// 打开此界面
     /// </summary>
-    public void Visiable()
+    public virtual void Visiable()
     {
         VisiableChange(true);
         if (bCanVisiable == true && IsVisiable == false)
@@ -33,7 +33,7 @@ public class BaseUIControl : MonoBehaviour
     /// <summary>
     /// 关闭此界面
     /// </summary>
-    public void UnVisiable()
+    public virtual void UnVisiable()
     {
         VisiableChange(false);
         if (bCanVisiable == true && IsVisiable == true)

@@ -119,7 +119,7 @@ public class AudioManager : MonoBehaviour
 	}
 	
 
-	public AudioSource Play(string audioName, bool loop)
+	public AudioSource Play(string audioName, bool loop = false)
 	{
 		if(AudioTransform == null)
 		{

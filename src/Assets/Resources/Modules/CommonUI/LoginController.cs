@@ -196,6 +196,7 @@ public class LoginController : MonoBehaviour
     {
         mEnter.Show();
         mAreaList.Hide();
+        if (AccountListUi != null) ReadCacheData();
     }
 
     public void ClickLogoHandler()
@@ -247,6 +248,7 @@ public class LoginController : MonoBehaviour
         else {
             Dialog.ShowMessage(StringUtil.CONNECT_SERVER_FAIL, StringUtil.TITLE, (DialogState state) => { RequestAreaInfo(); }, "确定", "取消");
         }
+        if (result && GameSceneManager.instance.selectedAreaInfo != null) LayoutLogin();
     }
 
 
@@ -280,6 +282,7 @@ public class LoginController : MonoBehaviour
         }
       
         mAccountName = name;
+        WriteCacheData(name);
 
         playerData.loginParam = new LoginParam { suid = mAccountName, username = mAccountName, timestamp = string.Empty, verifyToken = string.Empty };
 

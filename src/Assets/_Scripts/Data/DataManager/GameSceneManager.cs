@@ -80,6 +80,7 @@ public class GameSceneManager
            OzTcpClient.instance.AddMessageListener<MsgServerTime>(OnResponseMsgServerTime);
            OzTcpClient.instance.AddMessageListener<MsgResponseEnterDungeon>(OnResponseEnterDungeon);
            Notice.OnNotifyEscGame.Listen(OnResponseEscGame);
+           bInited = true;
        }
     }
     private void AddMessageListener()

@@ -8,6 +8,7 @@ public class BaseFadeWindow : MonoBehaviour
         FadeIn,
         FadeOut,
         Showing,
+        Idle = None, Hidden = None, Hidded = None, // 淡出后的状态
     }
 
     protected DialogPhase mPhase = DialogPhase.None;

@@ -656,7 +656,7 @@ public class Dialog {
     }
 
     static CommonAward mCommonAward = null;
-    public static void ShowCommonAward(object[] args)
+    public static void ShowCommonAward(params object[] args)
     {
         if (mCommonAward == null)
         {
