@@ -7,12 +7,13 @@ using game_common.net_msg;
 
 namespace Host
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static void Register()
         {
             Engine.RegisterScene(GameUtil.SCENE_LOGIN, BuildLogin);
             Engine.RegisterScene(GameUtil.SCENE_MAIN, BuildGameUI);
+            RegisterBattles();
         }
 
         /// <summary>A root object with its components, wired before they wake.</summary>
@@ -106,16 +107,128 @@ namespace Host
             }, typeof(StartController), typeof(LoginController), typeof(LoginAdapter));
         }
 
-        /// <summary>The hub's scene: for now the UI root and the signed-in player (name, id, level, gold, coin).</summary>
+        /// <summary>The hub's scene: the UI root (camera tagged UICamera), the hub object with MainUILogicControl and its
+        /// panels under MainUI (each a BaseUIControl whose "Offset" child shows and hides), the full-screen switch, the
+        /// new-player guide and the red-dot tips.</summary>
         public static void BuildGameUI()
         {
             GameObject ui = UIRoot();
-            PlayerInfo player = PlayerData.instance.playerInfo;
-            if (player != null)
+            ui.transform.Find("Camera").gameObject.tag = "UICamera";
+            if (!TIPLogicControl.isActive)
             {
-                Child(ui, "Player", typeof(UILabel)).GetComponent<UILabel>().text = string.Format("{0} id {1} level {2} gold {3} coin {4}",
-                    player.name, player.playerid, player.level, player.goldnum, player.coinnum);
+                Root("TIPLogicControl", tip =>
+                {
+                    foreach (string name in new[] { "TaskTip", "TankTip", "PartTip", "CoatTip", "SignTip" })
+                    {
+                        Child(tip, name, typeof(UISprite)).SetActive(false);
+                    }
+                    Child(tip, "TaskTip/Num", typeof(UILabel));
+                }, typeof(TIPLogicControl));
             }
+            Root("UIManager", hub =>
+            {
+                hub.transform.SetParent(ui.transform, false);
+                GameObject main = Child(hub, "MainUI");
+                InfoBorder(main);
+                MainBorder(main);
+                SlicedBottom(main);
+                HubPanel(main, "TaskBorder", true, typeof(TaskBorderLogicControl));
+                HubPanel(main, "AccoutBorder", false, typeof(AccoutBorderLogicControl));
+                HubPanel(main, "SettingBorder", false, typeof(SettingBorderLogicControl));
+                HubPanel(main, "BattleBorder", true, typeof(BattleBorderLogicControl));
+                ShopBorder(main);
+                LegionBorder(main);
+                RankBorder(main);
+                PlayerInfo(main);
+                ArsenalBorder(main);
+                BagpackBorder(main);
+                HubPanel(main, "MilitaryBorder", false, typeof(MilitaryBorderLogicControl));
+                HubPanel(main, "HegemonyBorder", false, typeof(HegemonyBorderLogicControl));
+                FullScreenControl full = Child(hub, "FullScreen", typeof(FullScreenControl)).GetComponent<FullScreenControl>();
+                Set(full, "MainUI", main);
+                Child(hub, "FullScreen/OutUI", typeof(UIWidget)).SetActive(false);
+                Child(hub, "FullScreen/ButtonFull", typeof(UISprite), typeof(BoxCollider));
+                Child(hub, "FullScreen/ButtonReturn", typeof(UISprite), typeof(BoxCollider)).SetActive(false);
+                Child(hub, "Guide", typeof(NewPlayerGuideManager));
+                Child(hub, "Guide/mModal", typeof(UISprite), typeof(BoxCollider)).SetActive(false);
+            }, typeof(MainUILogicControl));
+        }
+
+        /// <summary>The info bar: its view (gold, coin, level, name, energy, return and full-screen buttons) comes from
+        /// CommonUI/InfoDynamic under Offset.</summary>
+        public static GameObject InfoBorder(GameObject parent)
+        {
+            return HubPanel(parent, "InfoBorder", false, typeof(InfoBorderLogicControl), typeof(InfoBorderEventControl));
+        }
+
+        /// <summary>The main screen's buttons (garage, coat, legion, armory, battle) and the rank ticker.</summary>
+        public static GameObject MainBorder(GameObject parent)
+        {
+            GameObject panel = HubPanel(parent, "MainBorder", true, typeof(MainBorderLogicControl), typeof(MainBorderEventControl));
+            MainBorderEventControl events = panel.GetComponent<MainBorderEventControl>();
+            Button(panel, "Offset/ButtonTanKeKu", events.OnCkickButtonTanKeKuAction);
+            Button(panel, "Offset/ButtonTuZhuang", events.OnCkickButtonTuZhaungAction);
+            Button(panel, "Offset/ButtonTieHua", events.OnCkickButtonTieHuaAction);
+            Button(panel, "Offset/ButtonBingGongChang", events.OnCkickButtonBingGongChangAction);
+            Button(panel, "Offset/ButtonKaiZhan", events.OnCkickButtonKaiZhanAction);
+            RankTicker(panel.transform.Find("Offset").gameObject);
+            return panel;
+        }
+
+        /// <summary>The bottom bar: settings, daily sign-in, the 1945 event and the backpack.</summary>
+        public static GameObject SlicedBottom(GameObject parent)
+        {
+            GameObject panel = HubPanel(parent, "SlicedBottom", true, typeof(SlicedBottomLogicControl));
+            SlicedBottomLogicControl bottom = panel.GetComponent<SlicedBottomLogicControl>();
+            Button(panel, "Offset/ButtonSetting", bottom.OnClickSettingAction);
+            Button(panel, "Offset/ButtonRanking", bottom.OnCkickRankingAction);
+            Button(panel, "Offset/ButtonActivity", bottom.OnCkickActivity1945Action);
+            Button(panel, "Offset/ButtonBag", bottom.OnClickBagAction);
+            return panel;
+        }
+
+        /// <summary>The player profile (view 15): name, score, stats, level, legion, three tank rows, the rename button.</summary>
+        public static GameObject PlayerInfo(GameObject parent)
+        {
+            GameObject panel = Child(parent, "PlayerInfo");
+            for (int i = 0; i < 3; i++)
+            {
+                Child(panel, "Offset/items[" + i + "]", typeof(PlayerInfoTankItem));
+            }
+            Child(panel, "Offset/ButtonEditor", typeof(UISprite), typeof(BoxCollider));
+            return HubPanel(parent, "PlayerInfo", false, typeof(PlayerInfoLogicController));
+        }
+
+        /// <summary>A hub panel: its controls on a child of parent, the "Offset" child they show and hide (sliding in
+        /// with an OffsetFadeWindow when fade) and under Offset an object for each widget field they bind.</summary>
+        public static GameObject HubPanel(GameObject parent, string name, bool fade, params Type[] components)
+        {
+            GameObject panel = Child(parent, name, components);
+            GameObject offset = Child(panel, "Offset", typeof(UIWidget));
+            OffsetFadeWindow window = fade ? offset.AddComponent<OffsetFadeWindow>() : null;
+            foreach (Type type in components)
+            {
+                for (Type t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        Type ft = f.FieldType;
+                        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false) || ft != typeof(GameObject) && !typeof(Component).IsAssignableFrom(ft))
+                        {
+                            continue;
+                        }
+                        if (window != null && ft == typeof(OffsetFadeWindow))
+                        {
+                            f.SetValue(panel.GetComponent(type), window);
+                        }
+                        else if (!ft.IsAbstract && offset.transform.Find(f.Name) == null)
+                        {
+                            Child(offset, f.Name, ft == typeof(GameObject) || ft == typeof(Transform) ? new Type[0] : new[] { ft });
+                        }
+                    }
+                }
+            }
+            return panel;
         }
     }
 }

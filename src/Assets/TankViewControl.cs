@@ -60,7 +60,7 @@ public class TankViewControl : BaseUIControl
 		
 		Notice.OnTrigleTankSpin.Listen(OnBackFromMakeAction);
 		
-		Notice.OnSelectSpecialPart.Listen<TankPartType>(OnSpecialPart); 	
+		Notice.OnSelectSpecialPart.Listen(OnSpecialPart); 	
 		
 		mMainCamera = Camera.main;
 	}
@@ -69,7 +69,7 @@ public class TankViewControl : BaseUIControl
 	{
 		Notice.OnTrigleTankSpin.Release(OnBackFromMakeAction);
 		
-		Notice.OnSelectSpecialPart.Release<TankPartType>(OnSpecialPart);
+		Notice.OnSelectSpecialPart.Release(OnSpecialPart);
 	}
 	
 	void OnBackFromMakeAction()

@@ -213,6 +213,7 @@ public class LegionCreatorControl : BaseUIControl
 
         list[0].IsSelect = true;
         mLegionIconItems = list.ToArray();
+        Grid.ClearItem();
 
         foreach (var item in mLegionIconItems)
         {

@@ -44,7 +44,7 @@ public class LegionMemberview : BaseUIControl
     {
         foreach (var item in Grid.CellList)
         {
-            (item as LegionMemberItem).SetData(true);
+            (item as LegionMemberItem).SetDragEnable(true);
         }
     }
 

@@ -3,19 +3,31 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
     public delegate void Callback();
 
     readonly Callback mCallback;
+    // As the inspector keeps it (prefab views): a method of the target, called by name.
+    [SerializeField] MonoBehaviour mTarget;
+    [SerializeField] string mMethodName;
 
     public EventDelegate(Callback call) { mCallback = call; }
+
+    public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
 
     public bool Execute()
     {
         if (mCallback == null)
         {
-            return false;
+            if (mTarget == null)
+            {
+                return false;
+            }
+            mTarget.GetType().GetMethod(mMethodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic, null, System.Type.EmptyTypes, null).Invoke(mTarget, null);
+            return true;
         }
         mCallback();
         return true;

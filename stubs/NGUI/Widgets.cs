@@ -6,7 +6,7 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
     protected Color mColor = Color.white;
-    protected int mWidth = 100;
+    [SerializeField] protected int mWidth = 100;
     protected int mHeight = 100;
     protected int mDepth;
 
@@ -40,7 +40,7 @@ public class UILabel : UIWidget
     public enum Effect { None, Shadow, Outline }
 
     string mText = "";
-    bool mFixedWidth;
+    [SerializeField] bool mFixedWidth;
     public int fontSize = 20;
     public Effect effectStyle = Effect.None;
     public Color effectColor = Color.black;

@@ -85,7 +85,11 @@ namespace ProtoBuf.Net
             {
                 listeners[typeof(T)] = list = new List<MsgHandler>();
             }
-            list.Add(handler);
+            // a handler listens once (DungeonManager.Init registers again for every battle)
+            if (!list.Contains(handler))
+            {
+                list.Add(handler);
+            }
         }
 
         public void RemoveMessageListener<T>(MsgHandler handler) where T : Msg

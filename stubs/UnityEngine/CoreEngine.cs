@@ -108,15 +108,20 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
 
             Component[] snapshot = components.ToArray();
-            foreach (Component c in snapshot)
+            // components added by a Start start too before this frame's Updates, as in Unity
+            for (bool again = true; again; )
             {
-                if (!c.started && Runs(c))
+                again = false;
+                foreach (Component c in components.ToArray())
                 {
-                    c.started = true;
-                    IEnumerator r = Call(c, "Start", null, false) as IEnumerator;
-                    if (r != null && c is MonoBehaviour)
+                    if (!c.started && Runs(c))
                     {
-                        StartCoroutine((MonoBehaviour)c, r, null);
+                        c.started = again = true;
+                        IEnumerator r = Call(c, "Start", null, false) as IEnumerator;
+                        if (r != null && c is MonoBehaviour)
+                        {
+                            StartCoroutine((MonoBehaviour)c, r, null);
+                        }
                     }
                 }
             }
@@ -836,6 +841,14 @@ namespace UnityEngine
                         {
                             f.SetValue(c, WireArray(root, c, f.Name, ft.GetElementType()));
                         }
+                        continue;
+                    }
+                    if (ft.IsArray && typeof(Object).IsAssignableFrom(ft.GetElementType()) && f.GetValue(c) == null)
+                    {
+                        // an array of art (clips, textures...) the prefab held: one blank asset named after the field
+                        Array art = Array.CreateInstance(ft.GetElementType(), 1);
+                        art.SetValue(Resources.Load(c.GetType().Name + "/" + f.Name, ft.GetElementType()), 0);
+                        f.SetValue(c, art);
                         continue;
                     }
                     if (!Wirable(ft) || !ReferenceEquals(f.GetValue(c), null))

@@ -1,7 +1,9 @@
 // Stands in for Unity's Resources: data files as TextAssets, prefab views as GameObjects, blank placeholders for art.
+// A view line: `child/path: Component, Component, member=value` (the root is `.`; member=value: see Assign).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -160,6 +162,7 @@ namespace UnityEngine
             try
             {
                 GameObject root = new GameObject(name);
+                List<KeyValuePair<GameObject, string>> sets = new List<KeyValuePair<GameObject, string>>();
                 foreach (string raw in lines)
                 {
                     string line = raw.Trim();
@@ -194,6 +197,11 @@ namespace UnityEngine
                         {
                             continue;
                         }
+                        if (cn.Contains('='))
+                        {
+                            sets.Add(new KeyValuePair<GameObject, string>(g, cn));
+                            continue;
+                        }
                         Type t = Engine.FindType(cn);
                         if (t == null)
                         {
@@ -201,17 +209,70 @@ namespace UnityEngine
                         }
                         else if (g.GetComponent(t) == null || g.GetComponent(t).GetType() != t)
                         {
-                            Engine.AddComponent(g, t, false);
+                            Renderer r = Engine.AddComponent(g, t, false) as Renderer;
+                            if (r != null)
+                            {
+                                // a prefab's renderer carries its material (art: a blank one named after the object)
+                                r.sharedMaterial = (Material)Load(name + "/" + g.name, typeof(Material));
+                            }
                         }
                     }
                 }
                 Engine.Wire(root);
+                foreach (KeyValuePair<GameObject, string> set in sets)
+                {
+                    Assign(name, set.Key, set.Value.Substring(0, set.Value.IndexOf('=')).Trim(), set.Value.Substring(set.Value.IndexOf('=') + 1).Trim());
+                }
                 return root;
             }
             finally
             {
                 Engine.buildingAsset = keep;
             }
+        }
+
+        // A "member=value" entry, as the inspector held it: sets that field or property of a component of the object;
+        // on an event list (UIButton onClick, UIToggle onChange...) it adds a call of the method of that name on the
+        // nearest script of the object or above it.
+        private static void Assign(string view, GameObject g, string member, string value)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (Component c in g.GetComponents<Component>())
+            {
+                FieldInfo f = c.GetType().GetField(member, all);
+                PropertyInfo p = f == null ? c.GetType().GetProperty(member, all) : null;
+                Type t = f != null ? f.FieldType : p?.PropertyType;
+                if (t == null)
+                {
+                    continue;
+                }
+                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    for (Transform x = g.transform; x != null; x = x.parent)
+                    {
+                        foreach (MonoBehaviour s in x.gameObject.GetComponents<MonoBehaviour>())
+                        {
+                            if (s.GetType().GetMethod(value, all, null, Type.EmptyTypes, null) != null)
+                            {
+                                ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(Activator.CreateInstance(t.GetGenericArguments()[0], s, value));
+                                return;
+                            }
+                        }
+                    }
+                    break;
+                }
+                object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+                if (f != null)
+                {
+                    f.SetValue(c, v);
+                }
+                else
+                {
+                    p.SetValue(c, v);
+                }
+                return;
+            }
+            Debug.LogWarning("Prefab view " + view + ": cannot set " + member + "=" + value + " on " + g.name);
         }
 
         public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }

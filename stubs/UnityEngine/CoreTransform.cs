@@ -1,4 +1,5 @@
 // Stands in for Unity's Transform: hierarchy, local and world position/rotation/scale.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -197,7 +198,7 @@ namespace UnityEngine
         public Transform Find(string path)
         {
             Transform t = this;
-            foreach (string part in path.Split('/'))
+            foreach (string part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
             {
                 Transform next = null;
                 foreach (Transform c in t.children)

@@ -11,7 +11,8 @@ namespace UnityEngine
         public float distance;
         public Collider collider;
 
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        // As in Unity: the hit collider's rigidbody's transform when it has one, else the collider's.
+        public Transform transform { get { return collider == null ? null : collider.attachedRigidbody != null ? collider.attachedRigidbody.transform : collider.transform; } }
     }
 
     public class Collision
@@ -25,6 +26,8 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
+
+        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 
         // The collider's box in its own space.
         internal abstract Bounds LocalBounds { get; }
@@ -101,7 +104,8 @@ namespace UnityEngine
             hit = new RaycastHit();
             Bounds b = c.bounds;
             float d;
-            if (!b.IntersectRay(ray, out d) || d > maxDistance)
+            // as in Unity, a collider holding the ray's origin is not hit
+            if (b.Contains(ray.origin) || !b.IntersectRay(ray, out d) || d > maxDistance)
             {
                 return false;
             }

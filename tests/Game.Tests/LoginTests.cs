@@ -184,7 +184,7 @@ namespace Game.Tests
             Assert.Equal("sdkuser", PlayerData.instance.playerInfo.name);
             Assert.Contains(sent, m => m is MsgRequestCreatePlayer && ((MsgRequestCreatePlayer)m).playername == "sdkuser");
             Assert.Contains(sent, m => m is MsgSceneLogin && ((MsgSceneLogin)m).playerid == PlayerData.instance.playerInfo.playerid);
-            Assert.StartsWith("sdkuser id ", Text("UI Root/Player"));
+            Assert.True(RunUntil(() => Text("UI Root/UIManager/MainUI/InfoBorder/Offset/InfoDynamic(Clone)/Name") == "sdkuser"));
             Assert.Equal(1, PlayerPrefs.GetInt(LocalData.LAST_AREA_ID));
         }
 

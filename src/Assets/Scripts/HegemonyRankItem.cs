@@ -27,7 +27,7 @@ public class HegemonyRankItem : GridItem
         }
     }
 
-    void Init()
+    public override void Init()
     {
         assemblyMrg = AssemblyManager.Instance;
 

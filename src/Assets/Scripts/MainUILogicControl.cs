@@ -1,6 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Net;
 using SelvaVik.Client;
+using OzNet.Client;
 using SelvaVik.Common;
 using MiniJSON;
 using System;
@@ -196,7 +197,10 @@ public class MainUILogicControl : MonoBehaviour
         }else
         {
             if(!bToLogin)
+            {
+                bToLogin = true;
                 LoadingScene.Instance .LoadLevel(GameUtil.SCENE_LOGIN);
+            }
         }
 
         if (Input.GetKeyUp(KeyCode.Escape))

@@ -10,6 +10,7 @@ using CodeGame.Shared.Object;
 using CodeGame.Shared.Core;
 using CodeGame.Shared.Collide;
 using SelvaVik.Client;
+using OzNet.Client;
 using ProtoBuf;
 using ProtoBuf.Net;
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using game_common.net_msg;
 
 using SelvaVik.Client;
+using OzNet.Client;
 
 public class ShopItem : MonoBehaviour
 {
@@ -69,6 +70,7 @@ public class ShopItem : MonoBehaviour
         else
         {
             Dialog.ShowWaiting(string.Empty, 2f);
+            LoginAdapter.instance.RequestIncharge(mInfo.Cost, PlayerData.instance.playerId.ToString());
         }
     }
 

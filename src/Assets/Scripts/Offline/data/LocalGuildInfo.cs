@@ -6,6 +6,11 @@ using UnityEngine;
 
 public class LocalGuildInfo
 {
+    public enum ApplicationState
+    {
+        Accepted = 1,
+        Refused = 2
+    }
 
 
     public string ApplyGuildName = string.Empty;

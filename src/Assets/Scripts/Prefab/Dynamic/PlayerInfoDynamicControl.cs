@@ -116,12 +116,12 @@ public class PlayerInfoDynamicControl : DynamicComponent
 
 	public void UpdateReturnView(int view)
 	{
-		if (view == (int)ViewManager.ViewState.MAIN)
+		if (view == (int)ViewStateType.MAIN)
 		{
 			StartCoroutine("UpdateReturn", false);
 			StartCoroutine("UpdateShopButton", true);
 		}
-		else if (view != (int)ViewManager.ViewState.FULL)
+		else if (view != (int)ViewStateType.FULL)
 		{
 			StartCoroutine("UpdateReturn", true);
 			StartCoroutine("UpdateShopButton", false);
@@ -144,7 +144,7 @@ public class PlayerInfoDynamicControl : DynamicComponent
 			NGUITools.SetActive(dynamic_ButtonFull, !value);
 		}
 		if (
-			ViewManager.instance.ViewState != (int)ViewManager.ViewState.MAIN
+			ViewManager.instance.ViewState != (int)ViewStateType.MAIN
 			||
 			ViewManager.instance.IsShopView
 			)
@@ -191,34 +191,34 @@ public class PlayerInfoDynamicControl : DynamicComponent
 		else
 		{
 			if (
-			 ViewManager.instance.ViewState == (int)ViewManager.ViewState.RED_BUSINESS
-			 || ViewManager.instance.ViewState == (int)ViewManager.ViewState.ARENA
-			 || ViewManager.instance.ViewState == (int)ViewManager.ViewState.SIGN_IN
-			 || ViewManager.instance.ViewState == (int)ViewManager.ViewState.PIC_COLLECTION
-			 || ViewManager.instance.ViewState == (int)ViewManager.ViewState.ENTRY_1945)
+			 ViewManager.instance.ViewState == (int)ViewStateType.RED_BUSINESS
+			 || ViewManager.instance.ViewState == (int)ViewStateType.ARENA
+			 || ViewManager.instance.ViewState == (int)ViewStateType.SIGN_IN
+			 || ViewManager.instance.ViewState == (int)ViewStateType.PIC_COLLECTION
+			 || ViewManager.instance.ViewState == (int)ViewStateType.ENTRY_1945)
 			{
 				Notice.OnRequestBack.Fire();
 			}
 			else if (
-				ViewManager.instance.ViewState == (int)ViewManager.ViewState.HERO_CHOOSE
+				ViewManager.instance.ViewState == (int)ViewStateType.HERO_CHOOSE
 				)
 			{
 				if (ViewManager.instance.IsFromeRankView)
 				{
-					Notice.OnSwitchToView.Fire((int)ViewManager.ViewState.RANK_MENU);
+					Notice.OnSwitchToView.Fire((int)ViewStateType.RANK_MENU);
 				}
 				else if (ViewManager.instance.IsFrom1945View)
 				{
-					Notice.OnSwitchToView.Fire((int)ViewManager.ViewState.ENTRY_1945);
+					Notice.OnSwitchToView.Fire((int)ViewStateType.ENTRY_1945);
 				}
 				else
 				{
-					Notice.OnSwitchToView.Fire((int)ViewManager.ViewState.MAIN);
+					Notice.OnSwitchToView.Fire((int)ViewStateType.MAIN);
 				}
 			}
-			else if (ViewManager.instance.ViewState != (int)ViewManager.ViewState.MAIN)
+			else if (ViewManager.instance.ViewState != (int)ViewStateType.MAIN)
 			{
-				Notice.OnSwitchToView.Fire((int)ViewManager.ViewState.MAIN);
+				Notice.OnSwitchToView.Fire((int)ViewStateType.MAIN);
 			}
 			AudioManager.instance.Play("back");
 		}
@@ -226,7 +226,7 @@ public class PlayerInfoDynamicControl : DynamicComponent
 
 	void OnClickFullAction(GameObject go)
 	{
-		Notice.OnSwitchToView.Fire((int)ViewManager.ViewState.FULL);
+		Notice.OnSwitchToView.Fire((int)ViewStateType.FULL);
 	}
 
 	void OnClickEnergyAction(GameObject go)
@@ -248,7 +248,7 @@ public class PlayerInfoDynamicControl : DynamicComponent
 	{
 		if (!bInfoClickable)
 			return;
-		if (ViewManager.instance.ViewState == (int)ViewManager.ViewState.ENTRY_1945)
+		if (ViewManager.instance.ViewState == (int)ViewStateType.ENTRY_1945)
 			ViewManager.instance.IsFrom1945View = true;
 		if (GuideCommon.iCurrentStep == GuideCommon.PLAYER_NAME_TIP)
 		{

@@ -95,7 +95,7 @@ public class BuyTankControl : BaseUIControl
     public void OnCkickButtonBuyScoreAction()
     {   
         //通过场景表获得需要物品的类型跟价格
-        TankBaseInfo tankInfo = baseObj.GetConfig() as TankBaseInfo;
+        TankBaseInfo tankInfo = TankBaseInfo.ReadConfigItem(baseObj.Type);
         int iTankType = 0;
         CostType costIndex = CostType.Gold;
         int cost = 0;
@@ -120,7 +120,7 @@ public class BuyTankControl : BaseUIControl
     public void OnCkickButtonBuyGoldAction()
     {
         //通过场景表获得需要物品的类型跟价格
-        TankBaseInfo tankInfo = baseObj.GetConfig() as TankBaseInfo;  
+        TankBaseInfo tankInfo = TankBaseInfo.ReadConfigItem(baseObj.Type);  
         int iTankType = 0;        
         CostType costIndex = CostType.Coin;
         int cost = 0;

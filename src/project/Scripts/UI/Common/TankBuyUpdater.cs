@@ -29,7 +29,7 @@ public class TankBuyUpdater : MonoBehaviour
         Tank tank = obj as Tank;
         if (tank != null)
         {
-            TankBaseInfo typeConfig = tank.GetConfig() as TankBaseInfo;
+            TankBaseInfo typeConfig = TankBaseInfo.ReadConfigItem(tank.Type);
             BuyScoreCotsType.value = false;
             BuyGoldCotsType.value = true;
             if (typeConfig.Score+typeConfig.Gold == 0)      //判断是否免费坦克

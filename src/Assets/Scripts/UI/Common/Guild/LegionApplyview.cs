@@ -25,7 +25,7 @@ public class LegionApplyview : BaseUIControl
 	{
 		foreach (LegionApplyItem item in Grid.CellList)
 		{
-			item.SetData(true);
+			item.SetDragEnable(true);
 		}
 	}
 

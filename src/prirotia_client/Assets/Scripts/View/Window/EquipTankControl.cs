@@ -135,7 +135,7 @@ public class EquipTankControl : BaseUIControl
 	
 	private void OnRequestEquipTank()
 	{
-		TankBaseInfo config = baseObj.GetConfig() as TankBaseInfo;
+		TankBaseInfo config = TankBaseInfo.ReadConfigItem(baseObj.Type);
 		int id = 0;
 		if(config != null)
 		{

@@ -1,0 +1,140 @@
+// The battle scenes' roots (GameUtil.SCENE_GAME_0..6): the terrain, the born and drop places, road points, a crate,
+// the base flag in team battles, the object pool, the HUD (GameUI) and the GameController with its tank prefabs.
+using System;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static readonly Vector3 MapCenter = new Vector3(1000f, 0f, 1000f);
+
+        static void RegisterBattles()
+        {
+            foreach (string scene in new[] { GameUtil.SCENE_GAME_0, GameUtil.SCENE_GAME_1, GameUtil.SCENE_GAME_2, GameUtil.SCENE_GAME_3,
+                GameUtil.SCENE_GAME_4, GameUtil.SCENE_GAME_5, GameUtil.SCENE_GAME_6 })
+            {
+                Engine.RegisterScene(scene, BuildBattle);
+            }
+        }
+
+        static GameObject Prefab(string name)
+        {
+            return Resources.Load<GameObject>("Prefabs/Battle/" + name);
+        }
+
+        static T[] Assets<T>(string path, int count) where T : UnityEngine.Object
+        {
+            T[] list = new T[count];
+            for (int i = 0; i < count; i++)
+            {
+                list[i] = Resources.Load<T>(path + i);
+            }
+            return list;
+        }
+
+        /// <summary>The object pool (PoolManager) with its prefabs, coatings and decals.</summary>
+        public static GameObject Pool()
+        {
+            return Root("_Pool_", root =>
+            {
+                PoolManager pool = root.GetComponent<PoolManager>();
+                GameObject effect = Prefab("Effect");
+                pool.TextCriticalPfb = Prefab("CriticalText");
+                pool.TextDodgePfb = Prefab("DodgeText");
+                pool.bulletPfb = Prefab("Bullet");
+                pool.SmokePfb = pool.hitEffectPfb = pool.fireEffectPfb = pool.destroyEffectPfb = pool.destroyEffectPfb2 = effect;
+                pool.destroyEffectSmoke = pool.destroyEffectWater = pool.treeDownEffectPfb = pool.treeDownLeafEffectPfb = effect;
+                pool.killEffectPfb = pool.InvinciblePfb = pool.destroyTankEffectPfb = pool.dropItemPfb = effect;
+                pool.fallDownTreePfb = pool.fallDownTree13Pfb = pool.fallDownTree16Pfb = effect;
+                pool.parachutePfb = Prefab("Parachute");
+                pool.airPlane = Prefab("AirPlane");
+                pool.battleAlertPfb = Prefab("BattleAlertIcon");
+                pool.dropItemList = new[] { Prefab("DropItem") };
+                pool.tankPfbList = new[] { Prefab("TankModel") };
+                pool.tankCoatingList = Assets<Texture>("Tank/Coating/", 30);
+                pool.tankDecalList = Assets<Texture>("Tank/Decal/", 30);
+                Set(pool, "DestroyObjPfb", new[] { effect, effect, effect, effect });
+            }, typeof(PoolManager));
+        }
+
+        /// <summary>A battle map. What the scene file held: terrain, born places 1..8 in a ring round the centre, drop
+        /// places 1..4, road points, a crate, the base flag when the battle is a team battle, then the HUD and the
+        /// GameController, which GameInitController finds.</summary>
+        public static void BuildBattle()
+        {
+            bool team = DungeonManager.instance.BattleType == BattleType.TEAM;
+            Root("Terrain", typeof(Terrain));
+            Pool();
+            GameObject places = Root("RoadPoints");
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject point = Child(places, "RoadPoint" + i, typeof(RoadPoint));
+                point.tag = "RoadPoint";
+                point.transform.position = MapCenter + Quaternion.Euler(0, 90 * i + 45, 0) * Vector3.forward * 25f;
+            }
+            Child(places, "road_center").transform.position = MapCenter;
+            GameObject crate = Root("Crate", typeof(BoxCollider), typeof(ObjOnHitController));
+            crate.transform.position = MapCenter + new Vector3(0, 0, 60f);
+            crate.transform.localScale = new Vector3(3f, 3f, 3f);
+            if (team)
+            {
+                Root("CenterFlag", typeof(MeshRenderer), typeof(CenterFlag)).transform.position = MapCenter;
+            }
+            Root("GameController", root =>
+            {
+                GameController game = root.GetComponent<GameController>();
+                game.MyTankObj = Prefab("MyTank");
+                game.OtherTankObj = Prefab("OtherTank");
+                game.RobotTankObj = Prefab("RobotTank");
+                game.RobotFixedTankObj = Prefab("RobotFixedTank");
+                for (int i = 1; i <= 8; i++)
+                {
+                    Transform born = Child(root, "BornPlace/" + i).transform;
+                    born.position = MapCenter + Quaternion.Euler(0, 45 * i, 0) * Vector3.forward * 40f;
+                    born.LookAt(MapCenter);
+                }
+                for (int i = 1; i <= 4; i++)
+                {
+                    Child(root, "DropPlace/" + i).transform.position = MapCenter + Quaternion.Euler(0, 90 * i, 0) * Vector3.forward * 12f;
+                }
+                BuildHud(team);
+            }, typeof(GameController), typeof(DropItemController));
+            Root("GameInit", typeof(GameInitController));
+        }
+
+        /// <summary>The HUD (GameUI, also the UI root), made before the GameController wakes and finds it.</summary>
+        static void BuildHud(bool team)
+        {
+            GameObject ui = Root("GameUI", root =>
+            {
+                GameUIController hud = root.GetComponent<GameUIController>();
+                hud.EnemyHpBarPfb = Prefab("EnemyHpBar");
+                hud.ExitBattleDialogPfb = Prefab("ExitBattleDialog");
+                hud.RankDialogPfb = Prefab("RankDialog");
+                hud.MainPlayerDeadDialogPfb = Prefab("MainPlayerDeadDialog");
+                hud.GameOverDialogPfb = Prefab("GameOverDialog");
+                Set(hud, "RankTeamDialogPfb", Prefab("RankTeamDialog"));
+                Set(hud, "MainPlayerDeadTeamDialogPfb", Prefab("MainPlayerDeadTeamDialog"));
+                Set(hud, "GameOverTeamDialogPfb", Prefab("GameOverTeamDialog"));
+                Set(hud, "GameStartMeleeEffectPfb", Prefab("GameStartEffect"));
+                Set(hud, "GameStartTeamEffectPfb", Prefab("GameStartEffect"));
+                Set(hud, "DestroyCountPfb", Array.ConvertAll(new int[10], i => Prefab("DestroyCount")));
+                Child(root, "Camera", typeof(Camera), typeof(UICamera)).layer = GameUtil.LAYER_UI;
+                Child(root, "mHpContainer", typeof(UIWidget));
+                Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick));
+                Button(root, "mSniperButton", hud.SetSniper);
+                Button(root, "mSniperExitButton", hud.SetSniper);
+                Button(root, "Exit", hud.ShowExitBattleDialog);
+                Button(root, "Rank", hud.ShowRankDialog);
+                Child(root, "Buff", typeof(GameUIBuffController)).GetComponent<GameUIBuffController>().buffIconPfb = Prefab("BuffIcon");
+                Child(root, "MiniMap", typeof(MiniMapController)).GetComponent<UIAtlas>().spriteMaterial = Resources.Load<Material>("Atlas/MiniMap");
+                if (team)
+                {
+                    Child(root, "TeamInfo", typeof(TeamUIInfoController));
+                }
+            }, typeof(UIRoot), typeof(GameUIController));
+            ui.layer = GameUtil.LAYER_UI;
+        }
+    }
+}

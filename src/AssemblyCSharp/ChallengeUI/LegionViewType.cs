@@ -1,0 +1,9 @@
+// 军团界面的子界面
+public enum LegionViewType
+{
+    NONE,
+    OperatorView,
+    CreatorView,
+    SearcheView,
+    GuildView
+}
