@@ -83,13 +83,17 @@ namespace Host
                         UICamera.Click(Find(rest));
                         break;
                     case "press":
+                        Touch(Find(rest), true, false, Vector2.zero);
                         UICamera.Press(Find(rest), true);
                         break;
                     case "release":
                         UICamera.Press(Find(rest), false);
+                        Touch(Find(rest), false, true, Vector2.zero);
                         break;
                     case "drag":
                         string[] drag = rest.Split(' ');
+                        bool gesture = UICamera.currentTouch.pressed != Find(drag[0]);
+                        Touch(Find(drag[0]), gesture, gesture, new Vector2(float.Parse(drag[1]), float.Parse(drag[2])));
                         UICamera.Drag(Find(drag[0]), new Vector2(float.Parse(drag[1]), float.Parse(drag[2])));
                         break;
                     case "type":
@@ -122,6 +126,28 @@ namespace Host
                 Console.WriteLine("error: " + e.Message);
             }
             return 0;
+        }
+
+        static Vector2 finger;
+
+        /// <summary>The device's touch under the press or drag, as OzTouchInput reads it (screen pixels): down at the
+        /// object's place on the UI camera, moved by the drag, up at the end.</summary>
+        static void Touch(GameObject go, bool down, bool up, Vector2 delta)
+        {
+            if (down)
+            {
+                finger = UICamera.currentCamera == null ? Vector2.zero : (Vector2)UICamera.currentCamera.WorldToScreenPoint(go.transform.position);
+                OzTouchInput.FeedDown(finger);
+            }
+            if (delta != Vector2.zero)
+            {
+                finger += delta;
+                OzTouchInput.FeedMove(finger);
+            }
+            if (up)
+            {
+                OzTouchInput.FeedUp(finger);
+            }
         }
 
         static GameObject Find(string path)

@@ -1,5 +1,6 @@
 // The GameUI scene's shop, backpack and rank panels and the main screen's rank ticker, as the scene held them.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
@@ -23,6 +24,20 @@ namespace Host
             return panel;
         }
 
+        /// <summary>Under item an object for each widget field its component binds (rows and templates share field
+        /// names, so each binds its own).</summary>
+        static GameObject Parts(GameObject item, Type type)
+        {
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsDefined(typeof(SerializeField), false) && item.transform.Find(f.Name) == null)
+                {
+                    Child(item, f.Name, f.FieldType == typeof(GameObject) ? new Type[0] : new[] { f.FieldType });
+                }
+            }
+            return item;
+        }
+
         /// <summary>The shop: coin and gold tabs (the gold tab disabled, as the scene had it), six rows each.</summary>
         public static GameObject ShopBorder(GameObject parent)
         {
@@ -41,8 +56,9 @@ namespace Host
                 {
                     for (int i = 0; i < 6; i++)
                     {
-                        ShopItem item = Child(offset, rows + "[" + i + "]", typeof(UIWidget), typeof(ShopItem)).GetComponent<ShopItem>();
+                        ShopItem item = Child(offset, rows + "[" + i + "]", typeof(ShopItem)).GetComponent<ShopItem>();
                         Button(item.gameObject, "RewardButton", item.GetReward);
+                        Parts(item.gameObject, typeof(ShopItem));
                     }
                 }
             }, typeof(ShopBorderLogicControl));
@@ -65,12 +81,12 @@ namespace Host
                 Button(offset, "TabGuild", rank.ShowGuildRank);
                 GameObject players = Child(offset, "PlayerRank", typeof(PlayerTopList));
                 Child(players, "mGrid", typeof(CustomGrid));
-                Child(players, "mGrid/Item", typeof(PlayerRankItem), typeof(BoxCollider));
-                PlayerMyRankItem mine = Child(players, "myItem", typeof(PlayerMyRankItem)).GetComponent<PlayerMyRankItem>();
+                Parts(Child(players, "mGrid/Item", typeof(PlayerRankItem), typeof(BoxCollider)), typeof(PlayerRankItem));
+                PlayerMyRankItem mine = Parts(Child(players, "myItem", typeof(PlayerMyRankItem)), typeof(PlayerMyRankItem)).GetComponent<PlayerMyRankItem>();
                 Button(players, "myItem", mine.OnClickMyRankItem);
                 GameObject guilds = Child(offset, "GuildRank", typeof(GuildTopList));
                 Child(guilds, "mGrid", typeof(CustomGrid));
-                Child(guilds, "mGrid/Item", typeof(GuildRankItem));
+                Parts(Child(guilds, "mGrid/Item", typeof(GuildRankItem)), typeof(GuildRankItem));
                 Child(guilds, "mMyGuid", typeof(GuildMyRankItem));
                 Child(guilds, "mMyGuid/JoinGuildObj", typeof(UILabel)).GetComponent<UILabel>().text = StringUtil.LEGION_EMPTY;
                 foreach (string label in new[] { "guildNameText", "guildMemberCountText", "scoreText", "leaderName", "rankText" })

@@ -217,7 +217,7 @@ public class AccountDynamicLogic : DynamicComponent
 
         if (msTankShadowMat == null)
         {
-            msTankShadowMat = Resources.Load("Tank/shadow") as Material;
+            msTankShadowMat = Resources.Load<Material>("Tank/shadow");
             msTankShadowMat.name = "shadow";
         }
 

@@ -72,7 +72,7 @@ namespace GameServer
                 }
                 object value = Convert(MemberType(member), Get(member, target), property.Value);
                 FieldInfo field = member as FieldInfo;
-                if (field == null || !field.IsInitOnly)
+                if (field == null ? ((PropertyInfo)member).CanWrite : !field.IsInitOnly)
                 {
                     Set(member, target, value);
                 }
@@ -104,7 +104,7 @@ namespace GameServer
             return json.Deserialize(type, Options);
         }
 
-        /// <summary>Public instance fields (but _MsgId) and public read-write properties.</summary>
+        /// <summary>Public instance fields (but _MsgId), public read-write properties and get-only lists.</summary>
         private static MemberInfo[] Members(Type type)
         {
             List<MemberInfo> members = new List<MemberInfo>();
@@ -117,7 +117,7 @@ namespace GameServer
             }
             foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                if (property.CanRead && (property.CanWrite || typeof(IList).IsAssignableFrom(property.PropertyType)) && property.GetIndexParameters().Length == 0)
                 {
                     members.Add(property);
                 }

@@ -161,6 +161,13 @@ public class UISlider : MonoBehaviour
             current = previous;
         }
     }
+
+    // A drag moves the thumb by its share of the slider's width (its widget's, else 100 pixels).
+    void OnDrag(Vector2 delta)
+    {
+        UIWidget w = GetComponent<UIWidget>();
+        value += delta.x / (w != null ? w.width : 100f);
+    }
 }
 
 public class UIScrollBar : UISlider

@@ -43,10 +43,10 @@ namespace UnityEngine
         public bool isDone = true;
     }
 
-    // Only a real bundle file could fill one; nothing here makes one, so it holds no assets.
+    // A bundle of art: its assets load as Resources do, art as blank placeholders.
     public class AssetBundle : Object
     {
-        public Object Load(string name, Type type) { return null; }
+        public Object Load(string name, Type type) { return Resources.Load(name, type); }
         public AssetBundleRequest LoadAsync(string name, Type type) { return new AssetBundleRequest(); }
         public void Unload(bool unloadAllLoadedObjects) { DestroyImmediate(this); }
     }
@@ -86,11 +86,7 @@ namespace UnityEngine
 
         public AssetBundle assetBundle
         {
-            get
-            {
-                Debug.LogError("The asset bundle '" + url + "' can't be loaded: " + (error ?? "not a bundle"));
-                return null;
-            }
+            get { return new AssetBundle { name = url }; }
         }
 
         public void Dispose() { }

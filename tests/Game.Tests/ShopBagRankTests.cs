@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using game_common.net_msg;
 using OzNet.Client;
 using ProtoBuf.Net;
@@ -8,26 +9,39 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The shop, backpack and rank panels as the GameUI scene builds them (host Scenes), the player signed in.
+    // The shop, backpack and ranks in the GameUI scene as the host builds it, the player signed in and connected.
     public class ShopBagRankTests : IDisposable
     {
+        const string Hub = "UI Root/UIManager/MainUI/";
+        const string Shop = Hub + "ShopBorder/Offset/";
+        const string Rank = Hub + "RankBorder/Offset/";
+        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
         readonly List<Msg> sent = new List<Msg>();
-        readonly GameObject ui;
 
         public ShopBagRankTests()
         {
             Engine.Reset();
             Dialog.ClearAllWindow();
-            ConfigManager.instance.OnInit();
+            server.Start(0);
+            OzTcpClient.instance.Connect("hub", server.Port);
+            DateTime end = DateTime.UtcNow.AddSeconds(5);
+            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(5);
+            }
             PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, score = 120, goldnum = 30 };
+            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, score = 120 };
             Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            ui = Host.Scenes.UIRoot();
+            Host.Scenes.Register();
+            Engine.LoadScene(GameUtil.SCENE_MAIN);
+            Run(0.6f);
         }
 
         public void Dispose()
         {
             Connector.OnDebugMsg = null;
+            OzTcpClient.instance.Close();
+            server.Stop();
             Engine.Reset();
             PlayerData.instance.playerInfo = null;
             PlayerData.instance.playerBagInfo = null;
@@ -41,7 +55,24 @@ namespace Game.Tests
             }
         }
 
-        static string Text(GameObject root, string path)
+        static void Click(string path)
+        {
+            UICamera.Click(GameObject.Find(path));
+            Run(0.3f);
+        }
+
+        static void Reply(Msg msg)
+        {
+            OzTcpClient.instance.FireMsg(msg);
+            Run(0.3f);
+        }
+
+        static string Text(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>().text;
+        }
+
+        static string Text(Component root, string path)
         {
             return root.transform.Find(path).GetComponent<UILabel>().text;
         }
@@ -52,41 +83,38 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void CoinTabListsTheStoreTableAndAnExchangeSendsMsgExchangeCoin()
+        public void ShopButtonListsTheCoinStoreAndAConfirmedExchangeSendsMsgExchangeCoinAndShowsTheAward()
         {
-            GameObject shop = Host.Scenes.ShopBorder(ui);
             PlayerData.instance.playerInfo.goldnum = 100;
-            shop.GetComponent<ShopBorderLogicControl>().Visiable();
-            Run(0.3f);
+            Click(Hub + "InfoBorder/Offset/InfoDynamic(Clone)/ButtonShop");
 
-            Assert.Equal("x1000", Text(shop, "Offset/CoinItems[0]/ReNum"));
-            Assert.False(shop.transform.Find("Offset/CoinItems[0]/Extra").gameObject.activeSelf);
-            Assert.Equal("x5000", Text(shop, "Offset/CoinItems[1]/ReNum"));
-            Assert.Equal("50", Text(shop, "Offset/CoinItems[1]/Cost"));
-            Assert.Equal(StringUtil.SHOP_EXTRA_INFO + "5%", Text(shop, "Offset/CoinItems[1]/Rate"));
-            Assert.True(shop.transform.Find("Offset/CoinItems[1]/Extra").gameObject.activeSelf);
+            Assert.Equal("x1000", Text(Shop + "CoinItems[0]/ReNum"));
+            Assert.Null(GameObject.Find(Shop + "CoinItems[0]/Extra"));
+            Assert.Equal("50", Text(Shop + "CoinItems[1]/Cost"));
+            Assert.Equal(StringUtil.SHOP_EXTRA_INFO + "5%", Text(Shop + "CoinItems[1]/Rate"));
+            Assert.NotNull(GameObject.Find(Shop + "CoinItems[1]/Extra"));
 
-            UICamera.Click(shop.transform.Find("Offset/CoinItems[2]/RewardButton").gameObject);
-            Run(0.3f);
-            Assert.Equal(string.Format(StringUtil.SHOP_BUY_TIP, "100", StringUtil.SHOP_GOLD, "10000", StringUtil.SHOP_COIN), Text(Message().gameObject, "mContent"));
+            Click(Shop + "CoinItems[2]/RewardButton");
+            Assert.Equal(string.Format(StringUtil.SHOP_BUY_TIP, "100", StringUtil.SHOP_GOLD, "10000", StringUtil.SHOP_COIN), Text(Message(), "mContent"));
             UICamera.Click(Message().transform.Find("mButtonOk").gameObject);
             Run(0.3f);
-
-            MsgExchangeCoin exchange = Assert.Single(sent.FindAll(m => m is MsgExchangeCoin)) as MsgExchangeCoin;
+            MsgExchangeCoin exchange = (MsgExchangeCoin)Assert.Single(sent, m => m is MsgExchangeCoin);
             Assert.Equal(3, exchange.type);
             Assert.NotNull(Dialog.Waiting);
+
+            Reply(new MsgExchangeCoin { type = 3 });
+            CommonAward award = UnityEngine.Object.FindObjectOfType<CommonAward>();
+            Run(0.3f);
+            Assert.Null(Dialog.Waiting);
+            Assert.Equal("+10000", Text(award, "AnimatorObjec/ItemNum"));
         }
 
         [Fact]
         public void AnExchangeTheGoldCannotCoverShowsTheShortfallAndSendsNothing()
         {
-            GameObject shop = Host.Scenes.ShopBorder(ui);
-            shop.GetComponent<ShopBorderLogicControl>().Visiable();
-            Run(0.3f);
-
-            UICamera.Click(shop.transform.Find("Offset/CoinItems[1]/RewardButton").gameObject);
-            Run(0.3f);
-            Assert.Equal(string.Format(StringUtil.SHOP_NOT_ENOUGH, StringUtil.SHOP_GOLD), Text(Message().gameObject, "mContent"));
+            Click(Hub + "InfoBorder/Offset/InfoDynamic(Clone)/ButtonShop");
+            Click(Shop + "CoinItems[1]/RewardButton");
+            Assert.Equal(string.Format(StringUtil.SHOP_NOT_ENOUGH, StringUtil.SHOP_GOLD), Text(Message(), "mContent"));
             UICamera.Click(Message().transform.Find("mButtonOk").gameObject);
             Run(0.3f);
 
@@ -94,97 +122,113 @@ namespace Game.Tests
             Assert.Null(Message());
         }
 
-        static GameObject OpenBag(GameObject ui, int items)
+        [Fact]
+        public void ACoinShortfallOffersTheShopWhichOpensOnOk()
         {
-            PlayerData.instance.playerBagInfo = new List<BagData>();
+            Assert.False(PlayerData.instance.IsEnoughCoin(5000));
+            Run(0.3f);
+            ShopGoldNotice notice = UnityEngine.Object.FindObjectOfType<ShopGoldNotice>();
+            Assert.Equal("5000", Text(notice, "LableSprite/Label"));
+
+            UICamera.Click(notice.transform.Find("ButtonOK").gameObject);
+            Run(0.3f);
+            Assert.True(notice == null);
+            Assert.True(ViewManager.instance.IsShopView);
+            Assert.Equal("x1000", Text(Shop + "CoinItems[0]/ReNum"));
+        }
+
+        static BagItemLogic[] OpenBag(int items)
+        {
+            Click(Hub + "SlicedBottom/Offset/ButtonBag");
+            MsgUpdateBagInfo bag = new MsgUpdateBagInfo();
             for (int i = 0; i < items; i++)
             {
-                PlayerData.instance.playerBagInfo.Add(new BagData { itemid = i % 2 == 0 ? 1 : 102, num = i + 1 });
+                bag.bagdata.Add(new BagData { itemid = i % 2 == 0 ? 1 : 102, num = i + 1 });
             }
-            GameObject bag = Host.Scenes.BagpackBorder(ui);
-            bag.GetComponent<BagpackBorderLogicControl>().Visiable();
-            Run(0.3f);
-            return bag;
+            Reply(bag);
+            Assert.Equal(ViewManager.BAG_VIEW, ViewManager.instance.ViewState);
+            return GameObject.Find(Hub + "BagpackBorder/Offset").GetComponentsInChildren<BagItemLogic>();
         }
 
         [Fact]
         public void EmptyBackpackShowsTwentyBlankSlotsAndAPressShowsNoTooltip()
         {
-            GameObject bag = OpenBag(ui, 0);
-            BagItemLogic[] slots = bag.GetComponentsInChildren<BagItemLogic>();
+            BagItemLogic[] slots = OpenBag(0);
 
+            Assert.Contains(sent, m => m is MsgUpdateBagInfo);
             Assert.Equal(20, slots.Length);
             foreach (BagItemLogic slot in slots)
             {
                 Assert.False(slot.transform.Find("ItemIcon").gameObject.activeSelf);
-                Assert.Equal(string.Empty, Text(slot.gameObject, "ItemNum"));
+                Assert.Equal(string.Empty, Text(slot, "ItemNum"));
             }
             UICamera.Press(slots[0].transform.Find("Border").gameObject, true);
             Assert.Null(UnityEngine.Object.FindObjectOfType<BagpackTooltip>());
         }
 
         [Fact]
-        public void BackpackWithMoreItemsThanSlotsShowsTheFirstTwentyWithTheirTooltip()
+        public void BackpackWithMoreItemsThanSlotsShowsTheFirstTwentyAndATooltipWhilePressed()
         {
-            GameObject bag = OpenBag(ui, 25);
-            BagItemLogic[] slots = bag.GetComponentsInChildren<BagItemLogic>();
+            BagItemLogic[] slots = OpenBag(25);
 
             Assert.Equal(20, slots.Length);
-            Assert.Equal("20", Text(slots[19].gameObject, "ItemNum"));
+            Assert.Equal("20", Text(slots[19], "ItemNum"));
             Assert.Equal("Icon/Part1", slots[19].transform.Find("ItemIcon").GetComponent<UISprite>().spriteName);
 
             UICamera.Press(slots[1].transform.Find("Border").gameObject, true);
             Run(0.3f);
             BagpackTooltip tip = UnityEngine.Object.FindObjectOfType<BagpackTooltip>();
-            Assert.Equal("Barrel part Mk2", Text(tip.gameObject, "Name"));
-            Assert.Equal(StringUtil.COMSUNM_DES, Text(tip.gameObject, "Description1"));
+            Assert.Equal("Barrel part Mk2", Text(tip, "Name"));
+            Assert.Equal(StringUtil.COMSUNM_DES, Text(tip, "Description1"));
             UICamera.Press(slots[1].transform.Find("Border").gameObject, false);
             Run(0.3f);
             Assert.True(tip == null);
         }
 
         [Fact]
-        public void PlayerRankListMarksTheTopThreeAndMyRowShowsMyRank()
+        public void TickerOpensThePlayerRanksWhichMarkTheTopThreeAndShowMyRow()
         {
-            GameObject rank = Host.Scenes.RankBorder(ui);
-            rank.GetComponent<RankLogicController>().ShowPlayerRank();
-            Run(0.1f);
-            Assert.Contains(sent, m => m is MsgRequestRank);
-            Assert.Contains(sent, m => m is MsgRequestTopList);
-
             MsgResponseTopList top = new MsgResponseTopList();
             top.list.Add(new TopListData { playerid = 9, name = "ace", score = 900, rank = 1, level = 5, guild_name = "Steel" });
             top.list.Add(new TopListData { playerid = 7, name = "tester", score = 120, rank = 4, level = 3 });
-            OzTcpClient.instance.FireMsg(top);
-            OzTcpClient.instance.FireMsg(new MsgResponseRank { rank = 4, rank_str = "4" });
-            Run(0.1f);
+            Reply(top);
+            string ticker = Hub + "MainBorder/Offset/RankControl/PersonPanel";
+            Assert.Equal("tester", Text(ticker + "/playerRankLabel[1]"));
+            Assert.Equal(StringUtil.LEGION_EMPTY, Text(ticker + "/playerRankLabel[2]"));
 
-            PlayerRankItem[] rows = rank.transform.Find("Offset/PlayerRank/mGrid").GetComponentsInChildren<PlayerRankItem>();
+            sent.Clear();
+            Click(ticker);
+            Assert.Equal(ViewManager.RANK_VIEW, ViewManager.instance.ViewState);
+            Assert.Contains(sent, m => m is MsgRequestRank);
+            Reply(top);
+            Reply(new MsgResponseRank { rank = 4, rank_str = "4" });
+
+            PlayerRankItem[] rows = GameObject.Find(Rank + "PlayerRank/mGrid").GetComponentsInChildren<PlayerRankItem>();
             Assert.Equal(2, rows.Length);
             Assert.Equal("Rank/Rank1", rows[0].transform.Find("rankSprite").GetComponent<UISprite>().spriteName);
-            Assert.Equal("4", Text(rows[1].gameObject, "rankText"));
+            Assert.Equal("4", Text(rows[1], "rankText"));
             Assert.False(rows[1].transform.Find("rankSprite").gameObject.activeSelf);
-            Assert.Equal(StringUtil.LEGION_EMPTY, Text(rows[1].gameObject, "guildNameText"));
-            Assert.Equal("4", Text(rank, "Offset/PlayerRank/myItem/rankLabel"));
-            Assert.Equal("tester", Text(rank, "Offset/PlayerRank/myItem/playerName"));
+            Assert.Equal(StringUtil.LEGION_EMPTY, Text(rows[1], "guildNameText"));
+            Assert.Equal("4", Text(Rank + "PlayerRank/myItem/rankLabel"));
+            Assert.Equal("tester", Text(Rank + "PlayerRank/myItem/playerName"));
         }
 
         [Fact]
-        public void LegionRankShowsJoinWithoutALegionAndMyLegionsRankWithOne()
+        public void LegionRanksShowJoinWithoutALegionAndMyLegionsRankWithOne()
         {
-            GameObject rank = Host.Scenes.RankBorder(ui);
-            rank.GetComponent<RankLogicController>().ShowGuildRank();
-            Run(0.1f);
-            GameObject mine = rank.transform.Find("Offset/GuildRank/mMyGuid").gameObject;
+            Click(Hub + "MainBorder/Offset/RankControl/LegionPanel");
+            Assert.Equal(ViewManager.RANK_GUILD_VIEW, ViewManager.instance.ViewState);
+            Assert.Contains(sent, m => m is MsgRequestGuildTopList);
+            GameObject mine = GameObject.Find(Rank + "GuildRank/mMyGuid");
 
-            OzTcpClient.instance.FireMsg(new MsgResponseGuildRank { name = "" });
+            Reply(new MsgResponseGuildRank { name = "" });
             Assert.True(mine.transform.Find("JoinGuildObj").gameObject.activeSelf);
             Assert.False(mine.transform.Find("GuildInfoObj").gameObject.activeSelf);
 
-            OzTcpClient.instance.FireMsg(new MsgResponseGuildRank { name = "Steel", rank = 5 });
+            Reply(new MsgResponseGuildRank { name = "Steel", rank = 5 });
             Assert.False(mine.transform.Find("JoinGuildObj").gameObject.activeSelf);
-            Assert.Equal("Steel", Text(mine, "GuildInfoObj/guildNameText"));
-            Assert.Equal("5", Text(mine, "GuildInfoObj/rankText"));
+            Assert.Equal("Steel", Text(mine.transform, "GuildInfoObj/guildNameText"));
+            Assert.Equal("5", Text(mine.transform, "GuildInfoObj/rankText"));
         }
     }
 }

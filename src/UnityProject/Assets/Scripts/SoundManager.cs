@@ -367,7 +367,6 @@ public class SoundManager : MonoBehaviour
         }
 
         yield return www;
-        if (www.assetBundle == null) { isLoading = false; yield break; }
         assetBundles.Add(name, www.assetBundle);
         isLoading = false;
         PlayMusic(name);

@@ -53,8 +53,8 @@ public class SettingBorderLogicControl : BaseUIControl
         Notice.OnAudioChanged.Fire(dSoundV, AudioClassifier.AudioType.Sound);
         AudioManager.instance.SoundVolume = dSoundV;
         AudioManager.instance.MusicVolume = dMusicV;
-        AudioManager.instance.Sound = dSoundV == 0 ? true : false;
-        AudioManager.instance.Music = dMusicV == 0 ? true : false;
+        AudioManager.instance.Sound = dSoundV == 0 ? false : true;
+        AudioManager.instance.Music = dMusicV == 0 ? false : true;
     }
 
     private void SaveSeeting()
@@ -157,7 +157,7 @@ public class SettingBorderLogicControl : BaseUIControl
         string tempStr = tempfloat % 10 == 0 ? "0" : "0.0";
 
         Notice.OnAudioChanged.Fire(dMusicV, AudioClassifier.AudioType.Music);
-        AudioManager.instance.Music = ToggleMusic.value;
+        AudioManager.instance.Music = !ToggleMusic.value;
 
         SaveSeeting();
     }
@@ -180,7 +180,7 @@ public class SettingBorderLogicControl : BaseUIControl
         string tempStr = tempfloat % 10 == 0 ? "0" : "0.0";
 
         Notice.OnAudioChanged.Fire(dSoundV, AudioClassifier.AudioType.Sound);
-        AudioManager.instance.Sound = ToggleSound.value;
+        AudioManager.instance.Sound = !ToggleSound.value;
         AudioManager.instance.SoundVolume = dSoundV;
         SaveSeeting();
     }

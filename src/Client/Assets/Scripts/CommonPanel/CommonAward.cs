@@ -113,7 +113,7 @@ public class CommonAward : MonoBehaviour
                 break;
             case 4:
                 var kCoatInfo = Coats.ReadConfigItem((int)item.Item);
-                if (item.Item <= 28)
+                if (item.Num <= 28)
                 {
                     ItemIcon.atlas = ProtypePool.instance.GetAtlas(ProtypePool.AtlasType.CoatAtlas);
                 }
@@ -121,21 +121,21 @@ public class CommonAward : MonoBehaviour
                 {
                     ItemIcon.atlas = ProtypePool.instance.GetAtlas(ProtypePool.AtlasType.CoatAtlas2);
                 }
-                ItemIcon.spriteName = "Icon/" + "Coat_" + item.Item;
+                ItemIcon.spriteName = "Icon/" + "Coat_" + item.Num;
                 ItemIcon.MakePixelPerfect();
                 ItemNum.text = "+" + item.Num;
                 break;
             case 5:
                 ItemIcon.atlas = ProtypePool.instance.GetAtlas(ProtypePool.AtlasType.CoatAtlas);
                 var kSignInfo = Signs.ReadConfigItem((int)item.Item);
-                ItemIcon.spriteName = "Icon/" + "Sign_" + item.Item;
+                ItemIcon.spriteName = "Icon/" + "Sign_" + item.Num;
                 ItemIcon.MakePixelPerfect();
                 ItemNum.text = "+" + item.Num;
                 break;
             case 6:
                 ItemIcon.atlas = ProtypePool.instance.GetAtlas(ProtypePool.AtlasType.IconAtlas);
                 var kTankInfo = BlueprintTankBaseInfo.ReadConfigItem((int)item.Item);
-                ItemIcon.spriteName = "Icon/" + "Tank_" + item.Item;
+                ItemIcon.spriteName = "Icon/" + "Tank_" + item.Num;
                 ItemIcon.MakePixelPerfect();
                 ItemNum.text = "+" + item.Num;
                 break;

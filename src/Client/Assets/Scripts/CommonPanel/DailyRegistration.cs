@@ -112,6 +112,7 @@ public class DailyRegistration : MonoBehaviour
 
             // 计算重置时间
             var intTime = TimerTicker.DateTimeDiff(TimerTicker.instance.Now, enddt);
+            time = string.Empty;
             if (intTime[0] > 0)
             {
                 time = string.Empty + intTime[0] + "天";

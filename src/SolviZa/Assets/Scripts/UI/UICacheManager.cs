@@ -171,7 +171,7 @@ public class UICacheManager : MonoBehaviour {
                 mMailSystem.IsShow = false;
                 NGUITools.SetActive(mMailSystem.cacheGameObject, false);
                 ShowCacheWindow(TypeKey.MsgMailInfo);
-            });
+            }, true, false);
             mMailSystem.IsShow = true;
         }
         mMailSystem.Set(mailInfo);
@@ -250,7 +250,7 @@ public class UICacheManager : MonoBehaviour {
                 {
                     ShowOffLineReward(offLineReward);
                 }
-                mCacheMessage.Remove(TypeKey.MsgDailySign);
+                mCacheMessage.Remove(TypeKey.MsgOffLineReward);
             }
             if (mCacheMessage.ContainsKey(TypeKey.MsgBuyEnergy))
             {
@@ -259,7 +259,7 @@ public class UICacheManager : MonoBehaviour {
                 {
                     ShowBuyEnergy(buyEnergy);
                 }
-                mCacheMessage.Remove(TypeKey.MsgDailySign);
+                mCacheMessage.Remove(TypeKey.MsgBuyEnergy);
             }
             if (mCacheMessage.ContainsKey(TypeKey.MsgMailInfo))
             {
