@@ -16,6 +16,7 @@ namespace Host
             {
                 Engine.RegisterScene(scene, BuildBattle);
             }
+            Engine.RegisterScene(GameUtil.SCENE_TUTORIAL, BuildTutorial);
         }
 
         static GameObject Prefab(string name)
@@ -79,7 +80,8 @@ namespace Host
             crate.transform.localScale = new Vector3(3f, 3f, 3f);
             if (team)
             {
-                Root("CenterFlag", typeof(MeshRenderer), typeof(CenterFlag)).transform.position = MapCenter;
+                Root("CenterFlag", flag => flag.GetComponent<MeshRenderer>().sharedMaterial = Resources.Load<Material>("Effect/CenterFlag"),
+                    typeof(MeshRenderer), typeof(CenterFlag)).transform.position = MapCenter;
             }
             Root("GameController", root =>
             {
@@ -103,6 +105,36 @@ namespace Host
             Root("GameInit", typeof(GameInitController));
         }
 
+        /// <summary>The tutorial's map: a battle map whose places lie on the line from born place 1 (the player) to the
+        /// centre: the two move targets (triggers), the drop place, the fixed tank (2) and the AI tank (3) beyond them;
+        /// and the TutorialSceneController with its targets and the drop-item arrow.</summary>
+        public static void BuildTutorial()
+        {
+            BuildBattle();
+            Transform start = GameObject.Find("/GameController/BornPlace/1").transform;
+            Func<float, Vector3> ahead = metres => start.position + start.forward * metres;
+            GameObject.Find("/GameController/BornPlace/2").transform.position = ahead(50f);
+            GameObject.Find("/GameController/BornPlace/3").transform.position = ahead(80f);
+            GameObject.Find("/GameController/DropPlace/1").transform.position = ahead(30f);
+            Root("TutorialScene", root =>
+            {
+                TutorialSceneController scene = root.GetComponent<TutorialSceneController>();
+                scene.moveTarget = Target(root, "moveTarget", ahead(12f));
+                scene.moveTarget2 = Target(root, "moveTarget2", ahead(24f));
+                scene.dropItemArrow = Child(root, "dropItemArrow", typeof(TutorialTargetPoint));
+            }, typeof(TutorialSceneController));
+        }
+
+        static TutorialMoveTarget Target(GameObject parent, string name, Vector3 position)
+        {
+            GameObject target = Child(parent, name, typeof(BoxCollider), typeof(TutorialMoveTarget));
+            target.GetComponent<BoxCollider>().isTrigger = true;
+            target.transform.position = position;
+            target.transform.localScale = new Vector3(6f, 4f, 6f);
+            Child(target, "Point", typeof(TutorialTargetPoint));
+            return target.GetComponent<TutorialMoveTarget>();
+        }
+
         /// <summary>The HUD (GameUI, also the UI root), made before the GameController wakes and finds it.</summary>
         static void BuildHud(bool team)
         {
@@ -123,7 +155,8 @@ namespace Host
                 Child(root, "Camera", typeof(Camera), typeof(UICamera)).layer = GameUtil.LAYER_UI;
                 Child(root, "mHpContainer", typeof(UIWidget));
                 Child(root, "Popup", typeof(UIWidget)).tag = "Popup";
-                Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick));
+                Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick), typeof(FillBulletController));
+                Child(root, "Fire/Blink", typeof(UISprite), typeof(BlinkController));
                 Button(root, "mSniperButton", hud.SetSniper);
                 Button(root, "mSniperExitButton", hud.SetSniper);
                 Button(root, "Exit", hud.ShowExitBattleDialog);
@@ -133,6 +166,12 @@ namespace Host
                 if (team)
                 {
                     Child(root, "TeamInfo", typeof(TeamUIInfoController));
+                    Child(root, "TeamInfo/mResultLabel", typeof(UILabel));
+                    for (int i = 0; i < 5; i++)
+                    {
+                        Child(root, "TeamInfo/myTeamItems[" + i + "]", typeof(UISprite));
+                        Child(root, "TeamInfo/enemyTeamItems[" + i + "]", typeof(UISprite));
+                    }
                 }
             }, typeof(UIRoot), typeof(GameUIController));
             ui.layer = GameUtil.LAYER_UI;

@@ -114,6 +114,7 @@ namespace Host
         {
             GameObject ui = UIRoot();
             ui.transform.Find("Camera").gameObject.tag = "UICamera";
+            Popups(ui);
             if (!TIPLogicControl.isActive)
             {
                 Root("TIPLogicControl", tip =>
@@ -132,9 +133,9 @@ namespace Host
                 InfoBorder(main);
                 MainBorder(main);
                 SlicedBottom(main);
-                HubPanel(main, "TaskBorder", true, typeof(TaskBorderLogicControl));
+                TaskBorder(main);
                 HubPanel(main, "AccoutBorder", false, typeof(AccoutBorderLogicControl));
-                HubPanel(main, "SettingBorder", false, typeof(SettingBorderLogicControl));
+                SettingBorder(main);
                 HubPanel(main, "BattleBorder", true, typeof(BattleBorderLogicControl));
                 ShopBorder(main);
                 LegionBorder(main);

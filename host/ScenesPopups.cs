@@ -14,6 +14,8 @@ namespace Host
             Camera camera = ui.transform.Find("Camera").GetComponent<Camera>();
             camera.orthographic = true;
             camera.orthographicSize = Screen.height * 0.5f;
+            camera.nearClipPlane = -10f;
+            camera.farClipPlane = 10f;
             Root("UICacheManager", root =>
             {
                 UICacheManager cache = root.GetComponent<UICacheManager>();
@@ -86,8 +88,6 @@ namespace Host
                 chat.SetActive(false);
                 Set(border, "mTaskLogicCtr", tasks.GetComponent<TaskPanelLogicControl>());
                 Set(border, "mChatLogicCtr", chatPanel);
-                Set(border, "mFadeWindow", offset.GetComponent<OffsetFadeWindow>());
-                Set(border, "Location", new Vector4(0, 0, 0, 0));
             }, typeof(TaskBorderLogicControl));
         }
 

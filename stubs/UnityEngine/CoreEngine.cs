@@ -134,6 +134,7 @@ namespace UnityEngine
                 RunAll(snapshot, "FixedUpdate");
                 Time.deltaTime = dt;
             }
+            Physics.Triggers();
             RunAll(snapshot, "Update");
             RunInvokes();
             RunCoroutines(false);

@@ -261,7 +261,9 @@ namespace UnityEngine
                     }
                     break;
                 }
-                object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+                // a field of an object type (a prefab, art) takes what Resources holds at that path; none when empty
+                object v = typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
+                    : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
                 if (f != null)
                 {
                     f.SetValue(c, v);

@@ -1,5 +1,4 @@
 // Stands in for Unity's Transform: hierarchy, local and world position/rotation/scale.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -198,7 +197,8 @@ namespace UnityEngine
         public Transform Find(string path)
         {
             Transform t = this;
-            foreach (string part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+            // a leading '/' is skipped (GameController finds "/BornPlace" under its root)
+            foreach (string part in (path.StartsWith("/") ? path.Substring(1) : path).Split('/'))
             {
                 Transform next = null;
                 foreach (Transform c in t.children)

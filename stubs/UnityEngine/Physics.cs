@@ -1,5 +1,6 @@
 // Stands in for Unity's physics: colliders with world bounds from their transform, rigidbodies that keep their
-// values, and Physics queries answered by a plain ray-against-bounds test of active, enabled colliders by layer mask.
+// values, and Physics queries answered by a plain ray-against-bounds test of active, enabled colliders by layer mask;
+// trigger colliders send OnTriggerEnter when their bounds start to overlap a rigidbody's collider.
 using System;
 using System.Collections.Generic;
 
@@ -84,6 +85,43 @@ namespace UnityEngine
     public static class Physics
     {
         const int DefaultRaycastLayers = ~(1 << 2);
+        static HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
+
+        // Trigger events as Unity sends them, once a frame: when a trigger collider and a collider under another
+        // rigidbody start to overlap, OnTriggerEnter(other) goes to the trigger's object and to that rigidbody's.
+        internal static void Triggers()
+        {
+            List<Collider> all = Candidates(~0);
+            HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
+            foreach (Collider t in all)
+            {
+                foreach (Collider o in all)
+                {
+                    Rigidbody body = o.attachedRigidbody;
+                    if (!t.isTrigger || o == t || body == null || body == t.attachedRigidbody)
+                    {
+                        continue;
+                    }
+                    Bounds a = t.bounds, b = o.bounds;
+                    Vector3 lo = Vector3.Max(a.min, b.min), hi = Vector3.Min(a.max, b.max);
+                    if (lo.x > hi.x || lo.y > hi.y || lo.z > hi.z)
+                    {
+                        continue;
+                    }
+                    KeyValuePair<Collider, Collider> pair = new KeyValuePair<Collider, Collider>(t, o);
+                    now.Add(pair);
+                    if (!touching.Contains(pair))
+                    {
+                        t.gameObject.SendMessage("OnTriggerEnter", o, SendMessageOptions.DontRequireReceiver);
+                        if (o && t)
+                        {
+                            body.gameObject.SendMessage("OnTriggerEnter", t, SendMessageOptions.DontRequireReceiver);
+                        }
+                    }
+                }
+            }
+            touching = now;
+        }
 
         static List<Collider> Candidates(int layerMask)
         {

@@ -57,7 +57,7 @@ namespace Game.Tests
         }
 
         // The client outlives Engine.Reset, the singletons don't: drop the battle handlers of earlier instances.
-        static void DropStaleListeners()
+        internal static void DropStaleListeners()
         {
             IDictionary map = (IDictionary)typeof(MsgRouter).GetField("listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(OzTcpClient.instance);
             foreach (IList list in map.Values)

@@ -5,14 +5,12 @@ using game_common.net_msg;
 
 /// <summary>
 /// 主角的坦克控制: 方向键 (WASD/箭头, 空格松开) 推动摇杆驾驶, 开火按钮 (OnFireClick.OnFire) 开炮,
-/// 驶近掉落物时拾取, 按逻辑帧移动并把指令以 MsgRequestFrameSync 同步给服务器 (与 AiTankController 同样的字段)
+/// 驶过掉落物时拾取, 按逻辑帧移动并把指令以 MsgRequestFrameSync 同步给服务器 (与 AiTankController 同样的字段)
 /// </summary>
 public class PlayerTankController : TankController
 {
     public delegate void PickupDropItem(uint item);
     public static event PickupDropItem OnMainPlayerPickupDropItem;
-
-    public static float PickupDistance = 3f;
 
     private Vector3 mStick = Vector3.zero;
     private bool mOnFire = false;
@@ -23,12 +21,6 @@ public class PlayerTankController : TankController
     private int mLastCollideCount = 0;
     private GameObject mLastAimedTarget = null;
     private FireBulletController fireBulletCtl;
-
-    protected override void Awake()
-    {
-        base.Awake();
-        playerCtl.isMainRole = true;
-    }
 
     void Start()
     {
@@ -57,21 +49,20 @@ public class PlayerTankController : TankController
         if (Input.GetKey(KeyCode.Space)) mStick = Vector3.zero;
     }
 
-    void PickupNearItem()
+    // 驶过掉落物 (触发器) 时拾取, 下次同步带上 pick_id
+    void OnTriggerEnter(Collider collision)
     {
-        foreach (DropItem item in GameController.instance.DropItems.ToArray())
+        DropItem item = collision.GetComponent<DropItem>();
+        if (isDead || item == null || item.data == null)
         {
-            if (item.gameObject.activeSelf && item.data != null && (item.transform.position - transform.position).magnitude < PickupDistance)
-            {
-                item.PickupDropItem();
-                mPickItemId = item.data.id;
-                DungeonManager.instance.RemovePickItem(item.data);
-                if (OnMainPlayerPickupDropItem != null)
-                {
-                    OnMainPlayerPickupDropItem(item.data.type);
-                }
-                return;
-            }
+            return;
+        }
+        item.PickupDropItem();
+        mPickItemId = item.data.id;
+        DungeonManager.instance.RemovePickItem(item.data);
+        if (OnMainPlayerPickupDropItem != null)
+        {
+            OnMainPlayerPickupDropItem(item.data.type);
         }
     }
 
@@ -83,10 +74,6 @@ public class PlayerTankController : TankController
         {
             mStick = Vector3.zero;
             mOnFire = false;
-        }
-        else
-        {
-            PickupNearItem();
         }
         uint nFrame = DungeonManager.instance.GetCurrentFrame();
         if (mLastMoveFrame != 0 && nFrame == mLastMoveFrame) return;

@@ -125,7 +125,7 @@ public static class UIViewState
 
 public enum GameState
 {
-    Game = ViewManager.SETTING_VIEW,
+    Game = ViewManager.MAIN_VIEW,
     Experience = ViewManager.SHOP_VIEW_FULLSCREEN,
     ScoreRank = ViewManager.RANK_VIEW,
     GuildRank = ViewManager.RANK_GUILD_VIEW,

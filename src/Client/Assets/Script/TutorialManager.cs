@@ -316,7 +316,7 @@ public class TutorialManager : MonoBehaviour
         Dialog.ShowWindow(_FinishPfb, true, true, DialogFadeType.FromCenter,
             state =>
             {
-                TutorialToBattle();
+                callback(state);
             }, true, true, null);
     }
     #endregion

@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using game_common.net_msg;
+using OzNet.Client;
+using ProtoBuf.Net;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The hub's popups (J11-J15) in the GameUI scene as the host builds it, opened by the messages the server pushes.
+    public class PopupTests : IDisposable
+    {
+        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
+        readonly string prefs = Path.Combine(Path.GetTempPath(), "popup-tests-" + Guid.NewGuid() + ".json");
+        readonly List<Msg> sent = new List<Msg>();
+
+        public PopupTests()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+            Engine.Reset();
+            Dialog.ClearAllWindow();
+            server.Start(0);
+            OzTcpClient.instance.Connect("popups", server.Port);
+            DateTime end = DateTime.UtcNow.AddSeconds(5);
+            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(5);
+            }
+            PlayerData.instance.playerId = 7;
+            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 };
+            LocalData.instance.SetBoolValue("New_Guide_Player", true);
+            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
+            Host.Scenes.Register();
+            Engine.LoadScene(GameUtil.SCENE_MAIN);
+            Run(0.6f);
+        }
+
+        public void Dispose()
+        {
+            Connector.OnDebugMsg = null;
+            OzTcpClient.instance.Close();
+            server.Stop();
+            Engine.Reset();
+            PlayerData.instance.playerInfo = null;
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
+            File.Delete(prefs);
+        }
+
+        static void Run(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.05f)
+            {
+                Engine.Step(0.05f);
+            }
+        }
+
+        static void Push(Msg msg)
+        {
+            OzTcpClient.instance.FireMsg(msg);
+            Run(1f);
+        }
+
+        // The award popup's icon and count as it flies in (it hides again when its animation ends).
+        static string Award(Msg msg)
+        {
+            OzTcpClient.instance.FireMsg(msg);
+            for (int i = 0; i < 40 && Shown<CommonAward>("AnimatorObjec/ItemIcon") == null; i++)
+            {
+                Engine.Step(0.05f);
+            }
+            return Shown<CommonAward>("AnimatorObjec/ItemIcon").GetComponent<UISprite>().spriteName + " " + Text<CommonAward>("AnimatorObjec/ItemNum");
+        }
+
+        // The popup's object under its window, when the window shows.
+        static GameObject Shown<T>(string path = null) where T : Component
+        {
+            T window = UnityEngine.Object.FindObjectOfType<T>();
+            Transform t = window == null ? null : path == null ? window.transform : window.transform.Find(path);
+            return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+        }
+
+        static string Text<T>(string path) where T : Component
+        {
+            return Shown<T>(path).GetComponent<UILabel>().text;
+        }
+
+        static void Click<T>(string path) where T : Component
+        {
+            UICamera.Click(Shown<T>(path));
+            Run(1f);
+        }
+
+        static uint Seconds(DateTime local)
+        {
+            return (uint)new DateTimeOffset(local).ToUnixTimeSeconds();
+        }
+
+        [Fact]
+        public void DailySignInShowsTheThirtyDaysAndItsButtonClaimsTodaysAward()
+        {
+            DateTime noon = DateTime.Today.AddHours(12);
+            TimerTicker.instance.time = Seconds(noon);
+            Push(new MsgDailySign { action = 1, id = 2, today = 1, time = Seconds(noon.AddDays(-2)) });
+            Assert.Equal(30, Shown<DailyRegistration>("Parent").transform.childCount);
+            Assert.NotNull(Shown<DailyRegistration>("Parent/AwardItem01/SignedMask"));
+            Assert.Null(Shown<DailyRegistration>("Parent/AwardItem02/SignedMask"));
+            Assert.NotNull(Shown<DailyRegistration>("Parent/AwardItem02/SelectLight"));
+            Assert.Equal("1300", Text<DailyRegistration>("Parent/AwardItem02/Description"));
+            Assert.Equal("签到奖励将在 [FFFF00]26天17时[-]后重置", Text<DailyRegistration>("TimeReset"));
+
+            Click<DailyRegistration>("ButtonAward");
+            Assert.Contains(sent, m => m is MsgDailySign && ((MsgDailySign)m).action == 2);
+            Assert.Equal("BigIcon/GoldIcon +1300", Award(new MsgDailySign { action = 2, id = 3, today = 0 }));
+            Push(new MsgDailySign { action = 1, id = 3, today = 0 });
+            Assert.Equal("已领取", Text<DailyRegistration>("ButtonAward/LabelAward"));
+            Assert.False(Shown<DailyRegistration>("ButtonAward").GetComponent<UIButton>().isEnabled);
+        }
+
+        [Fact]
+        public void OnTheLastDayTheResetCountsHoursAndTheTankAwardShowsThatTank()
+        {
+            DateTime noon = DateTime.Today.AddHours(12);
+            TimerTicker.instance.time = Seconds(noon);
+            Push(new MsgDailySign { action = 1, id = 29, today = 1, time = Seconds(noon.AddDays(-28).AddHours(-2)) });
+            Assert.Equal("签到奖励将在 [FFFF00]17时[-]后重置", Text<DailyRegistration>("TimeReset"));
+            Assert.NotNull(Shown<DailyRegistration>("Parent/AwardItem29/SelectLight"));
+            Assert.NotNull(Shown<DailyRegistration>("Parent/AwardItem28/SignedMask"));
+
+            Click<DailyRegistration>("ButtonAward");
+            Assert.StartsWith("Icon/Tank_4 ", Award(new MsgDailySign { action = 2, id = 30, today = 0 }));
+        }
+
+        [Fact]
+        public void ExchangeCodeSendsSevenLettersOrDigitsAndShowsTheServersAnswer()
+        {
+            Push(new MsgDailySign { action = 1, id = 0, today = 1 });
+            UICamera.Type(Shown<ExchangeCode>("CodeInput"), "ABC1234");
+            Click<ExchangeCode>("Exchange");
+            Assert.Equal("ABC1234", ((MsgExchangeCode)sent.FindLast(m => m is MsgExchangeCode)).code);
+
+            Push(new MsgExchangeCode { ret = 2 });
+            Assert.Equal(StringUtil.EXCHANGE_FAIL, Text<ExchangeCode>("ExceptInfo/Message"));
+            Assert.Equal("BigIcon/GoldIcon +50", Award(new MsgExchangeCode { ret = 1, gold = 50 }));
+            Run(1f);
+            Assert.Null(Shown<ActivityPanelControl>());
+        }
+
+        [Fact]
+        public void AnExchangeCodeOfSixCharactersOrWithASymbolCannotBeSent()
+        {
+            Push(new MsgDailySign { action = 1, id = 0, today = 1 });
+            GameObject input = Shown<ExchangeCode>("CodeInput");
+            UIButton exchange = Shown<ExchangeCode>("Exchange").GetComponent<UIButton>();
+            UICamera.Type(input, "ABC123");
+            Assert.False(exchange.isEnabled);
+            Assert.Null(Shown<ExchangeCode>("ExceptInfo"));
+            UICamera.Type(input, "ABC-123");
+            Assert.False(exchange.isEnabled);
+            Assert.Equal(StringUtil.EXCHANGE_FORMAT_ERR, Text<ExchangeCode>("ExceptInfo/Message"));
+            UICamera.Type(input, "ABC12345");
+            Assert.Equal("ABC1234", input.GetComponent<UIInput>().value);
+            Assert.True(exchange.isEnabled);
+        }
+
+        [Fact]
+        public void EnergyDialogShowsTheFuelAndBuysItAndTheFuelRegeneratesOnItsTimer()
+        {
+            PlayerData.instance.playerInfo.cal_energy_time = TimerTicker.instance.time - 358;
+            UICamera.Click(GameObject.Find("UI Root/UIManager/MainUI/InfoBorder/Offset/InfoDynamic(Clone)/ButtonEnergy"));
+            Assert.Contains(sent, m => m is MsgBuyEnergy && ((MsgBuyEnergy)m).action == 1);
+            Push(new MsgBuyEnergy { action = 1, num = 3, gold = 10 });
+            Assert.Equal("[ffa629]20[-]/[c4c1be]23[-]", Text<EnergyInCharge>("Energy"));
+            Assert.Equal("1/ 4", Text<EnergyInCharge>("BuyTimes"));
+            Assert.Equal("10", Text<EnergyInCharge>("Coin"));
+
+            Click<EnergyInCharge>("ButtonBuy");
+            MsgBuyEnergy buy = (MsgBuyEnergy)sent.FindLast(m => m is MsgBuyEnergy);
+            Assert.True(buy.action == 2 && buy.num == 3);
+            Run(2f);
+            Assert.Equal(21, PlayerData.instance.playerInfo.energy);
+            Assert.StartsWith("05:5", Text<EnergyInCharge>("ResetTime"));
+        }
+
+        [Fact]
+        public void MailListsTheLettersClaimsOneAndOpensAgainAfterClosing()
+        {
+            MsgMailInfo mails = new MsgMailInfo();
+            mails.mail.Add(new MailData { id = 5, label = "Welcome", text = "A gift", state = 1, coin = 100 });
+            mails.mail.Add(new MailData { id = 6, label = "Unread", state = 0 });
+            UICamera.Click(GameObject.Find("UI Root/UIManager/MainUI/InfoBorder/Offset/InfoDynamic(Clone)/ButtonMail"));
+            Assert.Contains(sent, m => m is MsgMailInfo);
+            Push(mails);
+            Assert.Equal("Welcome", Text<MailSystemDialog>("mParent/MailItem0_1/Header"));
+            Assert.Equal("100", Text<MailSystemDialog>("mParent/MailItem0_1/AwardItemList[1]/Value"));
+            Assert.NotNull(Shown<MailSystemDialog>("mParent/MailItem1_2/MaskSprite"));
+            Assert.Null(Shown<MailSystemDialog>("mParent/MailItem1_2/Recieve"));
+
+            Click<MailSystemDialog>("mParent/MailItem0_1/Recieve");
+            Assert.Equal(5, ((MsgGetMailReward)sent.FindLast(m => m is MsgGetMailReward)).id);
+            Click<MailSystemDialog>("ButtonClose");
+            Assert.Null(Shown<MailSystemDialog>());
+            Push(mails);
+            Assert.NotNull(Shown<MailSystemDialog>("mParent/MailItem0_1"));
+        }
+
+        [Fact]
+        public void OffLineRewardShowsTheCoinsAndScoreItBrought()
+        {
+            Push(new MsgOffLineReward { coin = 200 });
+            Assert.Equal("x 200", Text<OffLineReward>("Coin/mNum1"));
+            Assert.Null(Shown<OffLineReward>("Gold"));
+            Click<OffLineReward>("ButtonOK");
+            Assert.Null(Shown<OffLineReward>());
+            Push(new MsgOffLineReward { coin = 200, score = 30 });
+            Assert.Equal("x30", Text<OffLineReward>("Gold/mNum2"));
+            Assert.Equal("Icon/ScoreIcon", Shown<OffLineReward>("Gold/mSprite2").GetComponent<UISprite>().spriteName);
+        }
+
+        [Fact]
+        public void PopupsArrivingTogetherShowOneAtATimeEachWithItsLatestValues()
+        {
+            Push(new MsgDailySign { action = 1, id = 1, today = 1 });
+            Push(new MsgOffLineReward { coin = 200 });
+            Push(new MsgBuyEnergy { action = 1, num = 3, gold = 10 });
+            Assert.NotNull(Shown<ActivityPanelControl>());
+            Assert.Null(Shown<OffLineReward>());
+            Assert.Null(Shown<EnergyInCharge>());
+
+            Click<ActivityPanelControl>("ButtonClose");
+            Assert.NotNull(Shown<OffLineReward>());
+            Assert.Null(Shown<EnergyInCharge>());
+            Push(new MsgBuyEnergy { action = 1, num = 2, gold = 20 });
+            Click<OffLineReward>("ButtonOK");
+            Assert.Null(Shown<OffLineReward>());
+            Assert.Equal("2/ 4", Text<EnergyInCharge>("BuyTimes"));
+            Assert.Equal("20", Text<EnergyInCharge>("Coin"));
+        }
+    }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using game_common.net_msg;
+using OzNet.Client;
+using ProtoBuf.Net;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Tasks, chat and notices, settings and the battle HUD editor (J16-J18) in the GameUI scene as the host builds it.
+    public class TaskChatSettingTests : IDisposable
+    {
+        const string Border = "UI Root/UIManager/MainUI/TaskBorder/Offset/";
+        const string Setting = "UI Root/UIManager/MainUI/SettingBorder/Offset/";
+        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
+        readonly string prefs = Path.Combine(Path.GetTempPath(), "task-chat-tests-" + Guid.NewGuid() + ".json");
+        readonly List<Msg> sent = new List<Msg>();
+
+        public TaskChatSettingTests()
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+            Engine.Reset();
+            Dialog.ClearAllWindow();
+            server.Start(0);
+            OzTcpClient.instance.Connect("tasks", server.Port);
+            DateTime end = DateTime.UtcNow.AddSeconds(5);
+            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(5);
+            }
+            PlayerData.instance.playerId = 7;
+            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 };
+            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
+            Host.Scenes.Register();
+            Engine.LoadScene(GameUtil.SCENE_MAIN);
+            Run(0.6f);
+        }
+
+        public void Dispose()
+        {
+            Connector.OnDebugMsg = null;
+            OzTcpClient.instance.Close();
+            server.Stop();
+            Engine.Reset();
+            PlayerData.instance.playerInfo = null;
+            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
+            File.Delete(prefs);
+        }
+
+        static void Run(float seconds)
+        {
+            for (float t = 0; t < seconds; t += 0.05f)
+            {
+                Engine.Step(0.05f);
+            }
+        }
+
+        static void Push(Msg msg)
+        {
+            OzTcpClient.instance.FireMsg(msg);
+            Run(0.6f);
+        }
+
+        static void Click(string path)
+        {
+            UICamera.Click(GameObject.Find(path));
+            Run(0.6f);
+        }
+
+        static string Text(string path)
+        {
+            return GameObject.Find(path).GetComponent<UILabel>().text;
+        }
+
+        static MsgChat Chat(uint time, string text)
+        {
+            return new MsgChat { playerid = 9, playername = "rival", level = 3, time = time, chatdata = text };
+        }
+
+        [Fact]
+        public void TaskPanelListsThePushedQuestsCountsDownToTheResetAndClaimsAReward()
+        {
+            Click(Border + "TaskToggle");
+            Assert.Contains(sent, m => m is MsgUpdateQuestInfo);
+            MsgUpdateQuestInfo quests = new MsgUpdateQuestInfo { time = (uint)new DateTimeOffset(DateTime.Today.AddHours(3.5)).ToUnixTimeSeconds() };
+            quests.questdata.Add(new QuestData { type = 1, aimtime = 3, curtime = 3, state = 1, reward = 100, rewardtype = 3 });
+            quests.questdata.Add(new QuestData { type = 2, aimtime = 2, curtime = 1, reward = 50, rewardtype = 2 });
+            Push(quests);
+            string rows = Border + "TaskPanel/TaskTable/";
+            Assert.Equal("Fight 3 battles", Text(rows + "TaskItemList[0]/AwardText"));
+            Assert.Equal("1/2", Text(rows + "TaskItemList[1]/AwardProgressText"));
+            Assert.Null(GameObject.Find(rows + "TaskItemList[1]/AwardButton"));
+            Assert.Null(GameObject.Find(rows + "TaskItemList[2]"));
+            Assert.Equal("1时30分", Text(Border + "TaskPanel/TimeLeft"));
+
+            Click(rows + "TaskItemList[0]/AwardButton");
+            Assert.Equal(1, ((MsgGetQuestReward)sent.FindLast(m => m is MsgGetQuestReward)).type);
+            Push(new MsgGetQuestReward { type = 1 });
+            quests.questdata[0].state = 2;
+            OzTcpClient.instance.FireMsg(quests);
+            GameObject award = null;
+            for (int i = 0; i < 40 && award == null; i++)
+            {
+                Engine.Step(0.05f);
+                award = GameObject.Find("CommonAward(Clone)/AnimatorObjec");
+            }
+            Assert.Equal("+100", award.transform.Find("ItemNum").GetComponent<UILabel>().text);
+        }
+
+        [Fact]
+        public void TypedChatGoesToTheServerAndPushedChatAndNoticesShow()
+        {
+            Click(Border + "ChatToggle");
+            UICamera.Type(GameObject.Find(Border + "ChatPanel/TextInput"), "hello all");
+            MsgChat mine = (MsgChat)sent.FindLast(m => m is MsgChat);
+            Assert.True(mine.chatdata == "hello all" && mine.chattype == 0 && mine.playerid == 7);
+            Assert.Equal("", GameObject.Find(Border + "ChatPanel/TextInput").GetComponent<UIInput>().value);
+
+            Push(Chat(1000, "hi"));
+            string item = Border + "ChatPanel/TableUpdate/ChatItem_1000/Border/";
+            Assert.Equal("rival  Lv3", Text(item + "Name"));
+            Assert.Equal("[D9D7C8]hi[-]", Text(item + "Content"));
+
+            Push(new MsgNotice { notice = "Server restarts at noon" });
+            Assert.Equal("Server restarts at noon", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
+        }
+
+        [Fact]
+        public void ChatIsCutAtFiftyCharactersAndLosesItsSymbols()
+        {
+            Click(Border + "ChatToggle");
+            GameObject input = GameObject.Find(Border + "ChatPanel/TextInput");
+            input.GetComponent<UIInput>().value = new string('a', 60);
+            Assert.Equal(50, input.GetComponent<UIInput>().value.Length);
+            UICamera.Type(input, "[ff0000]red[-] alert");
+            Assert.Equal("red alert", ((MsgChat)sent.FindLast(m => m is MsgChat)).chatdata);
+
+            Push(Chat(1001, "[ff0000]x"));
+            Assert.Equal("[D9D7C8][[]ff0000]x[-]", Text(Border + "ChatPanel/TableUpdate/ChatItem_1001/Border/Content"));
+        }
+
+        [Fact]
+        public void ChatKeepsTheLastFiftyMessages()
+        {
+            Click(Border + "ChatToggle");
+            for (uint i = 0; i < 55; i++)
+            {
+                OzTcpClient.instance.FireMsg(Chat(2000 + i, "m" + i));
+            }
+            Run(0.6f);
+            BetterList<MsgChat> cache = ChatManager.instance.GetCacheChatList();
+            Assert.Equal(50, cache.size);
+            Assert.Equal("m5", cache[0].chatdata);
+            Transform table = GameObject.Find(Border + "ChatPanel/TableUpdate").transform;
+            Assert.Equal(50, table.childCount);
+            Assert.Null(table.Find("ChatItem_2004"));
+            Assert.NotNull(table.Find("ChatItem_2054"));
+        }
+
+        [Fact]
+        public void AVolumeOfZeroMutesAndALaterVolumeUnmutesAndBothAreKept()
+        {
+            Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
+            Assert.True(AudioManager.instance.Sound);
+            GameObject slider = GameObject.Find(Setting + "SliderSound");
+            UICamera.Drag(slider, new Vector2(-200, 0));
+            Assert.False(AudioManager.instance.Sound);
+            Assert.True(GameObject.Find(Setting + "ToggleSound").GetComponent<UIToggle>().value);
+            Assert.Equal(0f, PlayerPrefs.GetFloat(AudioClassifier.SOUND_KEY, 1f));
+
+            UICamera.Drag(slider, new Vector2(50, 0));
+            Assert.True(AudioManager.instance.Sound);
+            Assert.False(GameObject.Find(Setting + "ToggleSound").GetComponent<UIToggle>().value);
+            Assert.True(PlayerPrefs.GetFloat(AudioClassifier.SOUND_KEY, 0f) > 0f);
+
+            UICamera.Drag(GameObject.Find(Setting + "SliderMusic"), new Vector2(-200, 0));
+            Assert.Equal(0f, GameObject.Find("Music").GetComponent<AudioSource>().volume);
+            Assert.Equal(0f, PlayerPrefs.GetFloat(AudioClassifier.MUSIC_KEY, 1f));
+        }
+
+        [Fact]
+        public void AHudItemDraggedPastTheScreenEdgeStaysInItsAreaAndItsPlaceIsKept()
+        {
+            Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
+            Click(Setting + "ButtonBattleUI");
+            BattleUISetupController editor = UnityEngine.Object.FindObjectOfType<BattleUISetupController>();
+            Transform stick = editor.transform.Find("Joystick");
+            Camera camera = UICamera.currentCamera;
+            OzTouchInput.FeedDown(camera.WorldToScreenPoint(stick.position));
+            OzTouchInput.FeedMove(new Vector2(-300, 5000));
+            OzTouchInput.FeedUp(new Vector2(-300, 5000));
+            Vector3 screen = camera.WorldToScreenPoint(stick.position);
+            Assert.Equal(new Vector2(0, Screen.height * 0.5f), new Vector2(screen.x, screen.y));
+            Vector3 place = stick.localPosition;
+
+            UICamera.Click(editor.transform.Find("ButtonSubmit").gameObject);
+            Run(1f);
+            Assert.Null(GameObject.Find("BattleUISetup(Clone)"));
+            Assert.Equal(place.x, PlayerPrefs.GetFloat("Joystick_pos_x", 1f));
+            Assert.Equal(ViewManager.MAIN_VIEW, ViewManager.instance.ViewState);
+            Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
+            Click(Setting + "ButtonBattleUI");
+            stick = UnityEngine.Object.FindObjectOfType<BattleUISetupController>().transform.Find("Joystick");
+            Assert.Equal(place, stick.localPosition);
+        }
+    }
+}
