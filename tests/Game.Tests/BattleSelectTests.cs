@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using game_common.net_msg;
-using OzNet.Client;
 using ProtoBuf.Net;
 using UnityEngine;
 using Xunit;
@@ -11,83 +9,35 @@ using Xunit;
 namespace Game.Tests
 {
     // The battle selector, team invites and the 1945 event, in the GameUI scene as the host builds it, the player signed in.
-    public class BattleSelectTests : IDisposable
+    public class BattleSelectTests : HubScene
     {
-        const string Hub = "UI Root/UIManager/MainUI/";
         const string Selector = Hub + "BattleBorder/Offset/BattleSelector(Clone)/";
         const string Event = Hub + "HegemonyBorder/Offset/HegemonyDynamic(Clone)/";
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly string prefs = Path.Combine(Path.GetTempPath(), "battle-select-tests-" + Guid.NewGuid() + ".json");
-        readonly List<Msg> sent = new List<Msg>();
 
         public BattleSelectTests()
+            : base("battle-select-tests", new PlayerInfo { playerid = 7, name = "tester", level = 3, energy = 20, curtanktype = 1, guild_name = "Steel" })
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-            Engine.Reset();
-            Dialog.ClearAllWindow();
-            GuideCommon.iCurrentStep = 0;
-            EnrollCommon.mAction = EnrollState.UnMatching;
-            LocalGuildInfo.instance.ClearBattleTeamInfo();
-            server.Start(0);
-            GameManager.Instance.Build();
-            OzTcpClient.instance.Connect("hub", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, energy = 20, curtanktype = 1, guild_name = "Steel" };
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
             sent.Clear();
         }
 
-        public void Dispose()
+        protected override void Prepare()
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
+            GuideCommon.iCurrentStep = 0;
+            EnrollCommon.mAction = EnrollState.UnMatching;
+            LocalGuildInfo.instance.ClearBattleTeamInfo();
+            GameManager.Instance.Build();
+        }
+
+        protected override void CleanUp()
+        {
             LocalGuildInfo.instance.LocalGuildData = null;
             LocalGuildInfo.instance.ClearBattleTeamInfo();
             EnrollCommon.mAction = EnrollState.UnMatching;
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
-            File.Delete(prefs);
         }
 
-        static void Run(float seconds)
+        void Click(Component parent, string child)
         {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(GameObject.Find(path));
-            Run(0.6f);
-        }
-
-        static void Click(Component parent, string child)
-        {
-            UICamera.Click(parent.transform.Find(child).gameObject);
-            Run(0.6f);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find(path).GetComponent<UILabel>().text;
-        }
-
-        static void Reply(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.6f);
+            Click(parent.transform.Find(child).gameObject);
         }
 
         static bool AlertShows(string text)

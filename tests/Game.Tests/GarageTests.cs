@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.Threading;
 using game_common.net_msg;
-using OzNet.Client;
 using ProtoBuf.Net;
 using UnityEngine;
 using Xunit;
@@ -11,73 +8,30 @@ namespace Game.Tests
 {
     // The arsenal of the GameUI scene as the host builds it (garage view CommonUI/ArsenalGarage), over the tank
     // model, the player signed in and the client connected to a server stand-in; the replies are fed as it sends them.
-    public class GarageTests : IDisposable
+    public class GarageTests : HubScene
     {
-        const string Hub = "UI Root/UIManager/MainUI/";
         const string G = Hub + "ArsenalBorder/Offset/RootPanel/ArsenalGarage(Clone)/";
         const string Items = G + "ScrollView/TankItemCtr/Grid/TankItem";
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly List<Msg> sent = new List<Msg>();
 
         public GarageTests()
+            : base(null, new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 300, coinnum = 15000, energy = 20, score = 120, curtanktype = 1 })
         {
-            Engine.Reset();
-            Dialog.ClearAllWindow();
+        }
+
+        protected override void Prepare()
+        {
             GuideCommon.iCurrentStep = 0;
-            server.Start(0);
-            OzTcpClient.instance.Connect("garage", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 300, coinnum = 15000, energy = 20, score = 120, curtanktype = 1 };
             PlayerData.instance.playerBagInfo = new List<BagData> { new BagData { itemid = 101, num = 5 } };
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
         }
 
-        public void Dispose()
+        protected override void CleanUp()
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
             PlayerData.instance.playerBagInfo = null;
-        }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(GameObject.Find(path));
-            Run(0.6f);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find(path).GetComponent<UILabel>().text;
-        }
-
-        static void Reply(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.6f);
         }
 
         T Sent<T>() where T : Msg
         {
-            return (T)sent.FindLast(m => m is T);
+            return Last<T>();
         }
 
         // T-34 (type 1) owned and fighting; coat 7 (its special coat) bought at the given server time.

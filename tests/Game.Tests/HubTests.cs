@@ -1,84 +1,27 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using game_common.net_msg;
-using OzNet.Client;
-using ProtoBuf.Net;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     // The GameUI scene as the host builds it, the player signed in and the client connected to a server stand-in.
-    public class HubTests : IDisposable
+    public class HubTests : HubScene
     {
-        const string Hub = "UI Root/UIManager/MainUI/";
         const string Info = Hub + "InfoBorder/Offset/InfoDynamic(Clone)/";
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly string prefs = Path.Combine(Path.GetTempPath(), "hub-tests-" + Guid.NewGuid() + ".json");
-        readonly List<Msg> sent = new List<Msg>();
 
         public HubTests()
+            : base("hub-tests", new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20, score = 120 })
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-            Engine.Reset();
-            Dialog.ClearAllWindow();
+        }
+
+        protected override void Prepare()
+        {
             GuideCommon.iCurrentStep = 0;
-            server.Start(0);
-            OzTcpClient.instance.Connect("hub", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20, score = 120 };
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
-        }
-
-        public void Dispose()
-        {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
-            File.Delete(prefs);
-        }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(GameObject.Find(path));
-            Run(0.6f);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find(path).GetComponent<UILabel>().text;
         }
 
         static bool Shown(string panel)
         {
             return GameObject.Find(Hub + panel + "/Offset") != null;
-        }
-
-        static void Reply(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.6f);
         }
 
         [Fact]
@@ -177,12 +120,6 @@ namespace Game.Tests
             Click(dialog.transform.Find("Comform").gameObject);
             MsgChangeName change = Assert.Single(sent.FindAll(m => m is MsgChangeName)) as MsgChangeName;
             Assert.Equal("Commande", change.newname);
-        }
-
-        static void Click(GameObject go)
-        {
-            UICamera.Click(go);
-            Run(0.6f);
         }
 
         [Fact]

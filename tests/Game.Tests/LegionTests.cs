@@ -1,79 +1,33 @@
-using System;
-using System.Collections.Generic;
 using game_common.net_msg;
-using OzNet.Client;
-using ProtoBuf.Net;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     // The legion screen of the GameUI scene as the host builds it (J28-J30); replies fed through OzTcpClient.
-    public class LegionTests : IDisposable
+    public class LegionTests : HubScene
     {
-        const string Legion = "UI Root/UIManager/MainUI/LegionBorder/Offset/RootPanel/";
+        const string Legion = Hub + "LegionBorder/Offset/RootPanel/";
         const string Shower = Legion + "LegionShower(Clone)/";
-        readonly List<Msg> sent = new List<Msg>();
-        readonly GameServer.Server server;
 
         public LegionTests()
+            : base(null, new PlayerInfo { playerid = 1, name = "me", level = 3, goldnum = 500 }, 0.3f)
         {
-            Engine.Reset();
-            server = TestServer.Connect();
-            Dialog.ClearAllWindow();
-            PlayerData.instance.playerId = 1;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 1, name = "me", level = 3, goldnum = 500 };
-            LocalGuildInfo.instance.LocalGuildData = null;
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
         }
 
-        public void Dispose()
+        protected override void Prepare()
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
             LocalGuildInfo.instance.LocalGuildData = null;
         }
 
-        static void Run(float seconds)
+        protected override void CleanUp()
         {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
+            LocalGuildInfo.instance.LocalGuildData = null;
         }
 
-        static GameObject Find(string path)
+        void Ok()
         {
-            return GameObject.Find(path);
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(Find(path));
-            Run(0.3f);
-        }
-
-        static void Reply(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.3f);
-        }
-
-        static void Ok()
-        {
-            UICamera.Click(UnityEngine.Object.FindObjectOfType<MessageWindow>().transform.Find("mButtonOk").gameObject);
-            Run(0.3f);
-        }
-
-        static string Text(string path)
-        {
-            return Find(path).GetComponent<UILabel>().text;
+            Click(UnityEngine.Object.FindObjectOfType<MessageWindow>().transform.Find("mButtonOk").gameObject);
         }
 
         // The row of a grid whose Name label starts with name.
@@ -88,11 +42,6 @@ namespace Game.Tests
                 }
             }
             return null;
-        }
-
-        T Last<T>() where T : Msg
-        {
-            return (T)sent.FindLast(m => m is T);
         }
 
         // Tigers, rank 1: me (leader or plain member), bob (deputy, or the leader), ann; joe applies.

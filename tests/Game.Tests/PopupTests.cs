@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using game_common.net_msg;
 using OzNet.Client;
 using ProtoBuf.Net;
@@ -11,56 +8,21 @@ using Xunit;
 namespace Game.Tests
 {
     // The hub's popups (J11-J15) in the GameUI scene as the host builds it, opened by the messages the server pushes.
-    public class PopupTests : IDisposable
+    public class PopupTests : HubScene
     {
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly string prefs = Path.Combine(Path.GetTempPath(), "popup-tests-" + Guid.NewGuid() + ".json");
-        readonly List<Msg> sent = new List<Msg>();
-
         public PopupTests()
+            : base("popup-tests", new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 }, 1f)
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-            Engine.Reset();
-            Dialog.ClearAllWindow();
-            server.Start(0);
-            OzTcpClient.instance.Connect("popups", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 };
+        }
+
+        protected override void Prepare()
+        {
             LocalData.instance.SetBoolValue("New_Guide_Player", true);
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
         }
 
-        public void Dispose()
+        void Push(Msg msg)
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
-            File.Delete(prefs);
-        }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Push(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(1f);
+            Reply(msg);
         }
 
         // The award popup's icon and count as it flies in (it hides again when its animation ends).
@@ -87,10 +49,9 @@ namespace Game.Tests
             return Shown<T>(path).GetComponent<UILabel>().text;
         }
 
-        static void Click<T>(string path) where T : Component
+        void Click<T>(string path) where T : Component
         {
-            UICamera.Click(Shown<T>(path));
-            Run(1f);
+            Click(Shown<T>(path));
         }
 
         static uint Seconds(DateTime local)

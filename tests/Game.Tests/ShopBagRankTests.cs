@@ -1,75 +1,23 @@
-using System;
-using System.Collections.Generic;
-using System.Threading;
 using game_common.net_msg;
-using OzNet.Client;
-using ProtoBuf.Net;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
     // The shop, backpack and ranks in the GameUI scene as the host builds it, the player signed in and connected.
-    public class ShopBagRankTests : IDisposable
+    public class ShopBagRankTests : HubScene
     {
-        const string Hub = "UI Root/UIManager/MainUI/";
         const string Shop = Hub + "ShopBorder/Offset/";
         const string Rank = Hub + "RankBorder/Offset/";
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly List<Msg> sent = new List<Msg>();
 
         public ShopBagRankTests()
+            : base(null, new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, score = 120 }, 0.3f)
         {
-            Engine.Reset();
-            Dialog.ClearAllWindow();
-            server.Start(0);
-            OzTcpClient.instance.Connect("hub", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, score = 120 };
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
         }
 
-        public void Dispose()
+        protected override void CleanUp()
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
             PlayerData.instance.playerBagInfo = null;
-        }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0f; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(GameObject.Find(path));
-            Run(0.3f);
-        }
-
-        static void Reply(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.3f);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find(path).GetComponent<UILabel>().text;
         }
 
         static string Text(Component root, string path)
@@ -137,7 +85,7 @@ namespace Game.Tests
             Assert.Equal("x1000", Text(Shop + "CoinItems[0]/ReNum"));
         }
 
-        static BagItemLogic[] OpenBag(int items)
+        BagItemLogic[] OpenBag(int items)
         {
             Click(Hub + "SlicedBottom/Offset/ButtonBag");
             MsgUpdateBagInfo bag = new MsgUpdateBagInfo();

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using game_common.net_msg;
 using OzNet.Client;
 using ProtoBuf.Net;
@@ -11,68 +8,19 @@ using Xunit;
 namespace Game.Tests
 {
     // Tasks, chat and notices, settings and the battle HUD editor (J16-J18) in the GameUI scene as the host builds it.
-    public class TaskChatSettingTests : IDisposable
+    public class TaskChatSettingTests : HubScene
     {
-        const string Border = "UI Root/UIManager/MainUI/TaskBorder/Offset/";
-        const string Setting = "UI Root/UIManager/MainUI/SettingBorder/Offset/";
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
-        readonly string prefs = Path.Combine(Path.GetTempPath(), "task-chat-tests-" + Guid.NewGuid() + ".json");
-        readonly List<Msg> sent = new List<Msg>();
+        const string Border = Hub + "TaskBorder/Offset/";
+        const string Setting = Hub + "SettingBorder/Offset/";
 
         public TaskChatSettingTests()
+            : base("task-chat-tests", new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 })
         {
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
-            Engine.Reset();
-            Dialog.ClearAllWindow();
-            server.Start(0);
-            OzTcpClient.instance.Connect("tasks", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
-            PlayerData.instance.playerId = 7;
-            PlayerData.instance.playerInfo = new PlayerInfo { playerid = 7, name = "tester", level = 3, goldnum = 30, coinnum = 1500, energy = 20 };
-            Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
-            Host.Scenes.Register();
-            Engine.LoadScene(GameUtil.SCENE_MAIN);
-            Run(0.6f);
         }
 
-        public void Dispose()
+        void Push(Msg msg)
         {
-            Connector.OnDebugMsg = null;
-            OzTcpClient.instance.Close();
-            server.Stop();
-            Engine.Reset();
-            PlayerData.instance.playerInfo = null;
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", null);
-            File.Delete(prefs);
-        }
-
-        static void Run(float seconds)
-        {
-            for (float t = 0; t < seconds; t += 0.05f)
-            {
-                Engine.Step(0.05f);
-            }
-        }
-
-        static void Push(Msg msg)
-        {
-            OzTcpClient.instance.FireMsg(msg);
-            Run(0.6f);
-        }
-
-        static void Click(string path)
-        {
-            UICamera.Click(GameObject.Find(path));
-            Run(0.6f);
-        }
-
-        static string Text(string path)
-        {
-            return GameObject.Find(path).GetComponent<UILabel>().text;
+            Reply(msg);
         }
 
         static MsgChat Chat(uint time, string text)
