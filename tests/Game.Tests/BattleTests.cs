@@ -19,7 +19,7 @@ namespace Game.Tests
     public class BattleTests : IDisposable
     {
         const uint Me = 10001, Enemy = 20002;
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
+        readonly GameServer.Server server;
         readonly string prefs = Path.Combine(Path.GetTempPath(), "battle-tests-" + Guid.NewGuid() + ".json");
         readonly List<Msg> sent = new List<Msg>();
 
@@ -28,13 +28,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
             Engine.Reset();
             Dialog.ClearAllWindow();
-            server.Start(0);
-            OzTcpClient.instance.Connect("battle", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
+            server = TestServer.Connect();
             PlayerData.instance.playerId = Me;
             PlayerData.instance.playerInfo = new PlayerInfo { playerid = Me, name = "me", level = 1, coinnum = 500, goldnum = 20, curtanktype = 1, tankdata = Tank() };
             Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };

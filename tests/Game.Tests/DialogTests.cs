@@ -10,15 +10,7 @@ namespace Game.Tests
         {
             Engine.Reset();
             Dialog.ClearAllWindow();
-            // the UI root as the host builds it: UIRoot with its camera
-            GameObject root = new GameObject("UI Root");
-            root.AddComponent<UIRoot>();
-            root.layer = GameUtil.LAYER_UI;
-            GameObject cam = new GameObject("Camera");
-            cam.transform.parent = root.transform;
-            cam.layer = GameUtil.LAYER_UI;
-            cam.AddComponent<Camera>();
-            cam.AddComponent<UICamera>();
+            Host.Scenes.UIRoot();
         }
 
         static void Run(float seconds)

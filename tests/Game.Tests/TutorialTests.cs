@@ -15,7 +15,7 @@ namespace Game.Tests
     // tutorial map the host builds, played with keys and the fire button. Its dialogs close themselves after 5 s.
     public class TutorialTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server { Log = line => { } };
+        readonly GameServer.Server server;
         readonly string prefs = Path.Combine(Path.GetTempPath(), "tutorial-tests-" + Guid.NewGuid() + ".json");
         readonly List<Msg> sent = new List<Msg>();
 
@@ -24,13 +24,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
             Engine.Reset();
             Dialog.ClearAllWindow();
-            server.Start(0);
-            OzTcpClient.instance.Connect("tutorial", server.Port);
-            DateTime end = DateTime.UtcNow.AddSeconds(5);
-            while (!OzTcpClient.instance.isConnected && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(5);
-            }
+            server = TestServer.Connect();
             PlayerData.instance.playerId = 10001;
             PlayerData.instance.accountName = "me";
             PlayerData.instance.playerInfo = new PlayerInfo { playerid = 10001, name = "me", level = 1, coinnum = 500, curtanktype = 1, tankdata = new TankData { type = 1, maxhp = 1000 } };
