@@ -26,14 +26,14 @@ namespace UnityEngine
             AddKey(timeEnd, valueEnd);
         }
 
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        public static AnimationCurve EaseInOut(float time, float value, float timeEnd, float valueEnd)
         {
-            return new AnimationCurve(timeStart, valueStart, timeEnd, valueEnd);
+            return new AnimationCurve(time, value, timeEnd, valueEnd);
         }
 
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+        public static AnimationCurve Linear(float time, float value, float timeEnd, float valueEnd)
         {
-            return new AnimationCurve(timeStart, valueStart, timeEnd, valueEnd);
+            return new AnimationCurve(time, value, timeEnd, valueEnd);
         }
 
         // Index of the new key, or -1 when a key already stands at that time.

@@ -142,7 +142,6 @@ public class AreaListController : LoginPanelAnim
 
             AreaItemController c = obj.GetComponent<AreaItemController>();
             c.SetClickHandler(this.OnClickAreaItem);
-            EventDelegate.Add(obj.GetComponent<UIButton>().onClick, c.OnClickAreaItem);
 
             obj.SetActive(false);
             x += 280;

@@ -112,8 +112,8 @@ public class DynamicRewardEffect : MonoBehaviour
             float time1 = Random.Range(0.3f, 1.5f);
             float X = (kLittleGoldItem.transform.localPosition.x + End.x) * 0.5f + Random.Range(-10, 10);
             AnimationCurve kCurveXMove = AnimationCurve.EaseInOut(
-                timeStart: 0.0f,
-                valueStart: kLittleGoldItem.transform.localPosition.x,
+                time: 0.0f,
+                value: kLittleGoldItem.transform.localPosition.x,
                 timeEnd: time1,
                 valueEnd: End.x);
             kCurveXMove.AddKey(time1 / 2.0f, X);
@@ -121,8 +121,8 @@ public class DynamicRewardEffect : MonoBehaviour
             float Y = kLittleGoldItem.transform.localPosition.y + range * Mathf.Sin(angle);
 
             AnimationCurve kCurveYMove = AnimationCurve.Linear(
-                    timeStart: 0.0f,
-                    valueStart: kLittleGoldItem.transform.localPosition.y,
+                    time: 0.0f,
+                    value: kLittleGoldItem.transform.localPosition.y,
                        timeEnd: time1,
                        valueEnd: End.y);
             kCurveYMove.AddKey(time1 / 2.0f, Y);
@@ -136,15 +136,15 @@ public class DynamicRewardEffect : MonoBehaviour
             kClipMove.SetCurve(string.Empty, typeof(Transform),
                                 "localScale.x",
                                 AnimationCurve.EaseInOut(
-                                    timeStart: 0.0f,
-                                    valueStart: kLittleGoldItem.transform.localScale.x,
+                                    time: 0.0f,
+                                    value: kLittleGoldItem.transform.localScale.x,
                                     timeEnd: time1,
                                     valueEnd: 0.4f));
             kClipMove.SetCurve(string.Empty, typeof(Transform),
                          "localScale.y",
                          AnimationCurve.EaseInOut(
-                             timeStart: 0.0f,
-                             valueStart: kLittleGoldItem.transform.localScale.y,
+                             time: 0.0f,
+                             value: kLittleGoldItem.transform.localScale.y,
                              timeEnd: time1,
                              valueEnd: 0.4f));
 
