@@ -213,6 +213,10 @@ namespace Host
                 {
                     text.Append("[\"").Append(((UIInput)c).value).Append("\"]");
                 }
+                else if (c is AudioSource && ((AudioSource)c).clip != null)
+                {
+                    text.Append('[').Append(((AudioSource)c).clip.name).Append(']');
+                }
             }
             text.Append('\n');
             foreach (Transform child in t)

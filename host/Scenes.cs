@@ -46,7 +46,7 @@ namespace Host
             component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(component, value);
         }
 
-        /// <summary>The NGUI root with its camera, under which the scripts add their views.</summary>
+        /// <summary>The NGUI root with its camera and the UI sounds' object, under which the scripts add their views.</summary>
         public static GameObject UIRoot()
         {
             GameObject root = Root("UI Root", typeof(UIRoot));
@@ -56,6 +56,7 @@ namespace Host
             camera.layer = GameUtil.LAYER_UI;
             camera.AddComponent<Camera>();
             camera.AddComponent<UICamera>();
+            Child(root, "UIAudio").tag = "UIAudio";
             return root;
         }
 

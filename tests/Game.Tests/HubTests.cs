@@ -88,6 +88,7 @@ namespace Game.Tests
         {
             Click(Hub + "MainBorder/Offset/ButtonTieHua");
             Assert.Equal(ViewManager.LEGION_VIEW, ViewManager.instance.ViewState);
+            Assert.Equal("Hub_Click", GameObject.Find("UI Root/UIAudio").GetComponent<AudioSource>().clip.name);
             Assert.True(Shown("LegionBorder") && !Shown("MainBorder"));
             Click(Info + "ButtonReturn");
             Assert.Equal(ViewManager.MAIN_VIEW, ViewManager.instance.ViewState);

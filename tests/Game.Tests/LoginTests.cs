@@ -208,6 +208,13 @@ namespace Game.Tests
         [Fact]
         public void AccountNameLoginRemembersTheAccountForTheArea()
         {
+            // the last area is not in the list: the container comes when an area row is chosen
+            PlayerPrefs.SetInt(LocalData.LAST_AREA_ID, 9);
+            Assert.True(RunUntil(() => sent.Exists(m => m is MsgRequestAreaInfo) && UnityEngine.Object.FindObjectOfType<Waiting>() == null));
+            Assert.Null(Find("UI Root/LoginContainer(Clone)"));
+            UICamera.Click(Find("LoginController/mEnter/areaText"));
+            Run(0.4f);
+            UICamera.Click(Find("LoginController/mAreaList/areaItemContainer").GetComponentInChildren<AreaItemController>().gameObject);
             Assert.True(RunUntil(() => Find("UI Root/LoginContainer(Clone)") != null));
             UICamera.Type(Find("UI Root/LoginContainer(Clone)/NameInput"), "tanker");
             UICamera.Click(Find("UI Root/LoginContainer(Clone)/ButtonLogin"));

@@ -196,7 +196,7 @@ public class LoginController : MonoBehaviour
     {
         mEnter.Show();
         mAreaList.Hide();
-        if (AccountListUi != null) ReadCacheData();
+        if (AccountListUi != null) ReadCacheData(); else LayoutLogin();
     }
 
     public void ClickLogoHandler()
