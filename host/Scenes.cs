@@ -195,7 +195,11 @@ namespace Host
             GameObject panel = Child(parent, "PlayerInfo");
             for (int i = 0; i < 3; i++)
             {
-                Child(panel, "Offset/items[" + i + "]", typeof(PlayerInfoTankItem));
+                GameObject row = Child(panel, "Offset/items[" + i + "]", typeof(PlayerInfoTankItem));
+                Child(row, "tankName", typeof(UILabel));
+                Child(row, "tankFightingValue", typeof(UILabel));
+                Child(row, "tankIcon", typeof(UISprite));
+                Child(row, "tankQualityIcon", typeof(UISprite));
             }
             Child(panel, "Offset/ButtonEditor", typeof(UISprite), typeof(BoxCollider));
             return HubPanel(parent, "PlayerInfo", false, typeof(PlayerInfoLogicController));

@@ -261,8 +261,11 @@ namespace UnityEngine
                     }
                     break;
                 }
-                // a field of an object type (a prefab, art) takes what Resources holds at that path; none when empty
-                object v = typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
+                // a field of an object type takes the child of that name (a link to a part of the view), else what
+                // Resources holds at that path (a prefab, art); none when empty
+                Transform child = value.Length == 0 ? null : g.transform.Find(value);
+                object v = child != null ? (t == typeof(GameObject) ? (object)child.gameObject : child.GetComponent(t))
+                    : typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
                     : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
                 if (f != null)
                 {

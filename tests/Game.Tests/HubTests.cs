@@ -73,9 +73,16 @@ namespace Game.Tests
             Notice.OnSwitchToView.Fire((int)GameState.ScoreRank);
             PlayerInfoLogicController.onClickPlayerRankItem(9);
             Assert.Contains(sent, m => m is MsgRequestTopSummary && ((MsgRequestTopSummary)m).playerid == 9);
-            Reply(new MsgResponseTopSummary { data = new PlayerSummary { playerid = 9, name = "rival", level = 2 } });
+            PlayerSummary rival = new PlayerSummary { playerid = 9, name = "rival", level = 2 };
+            for (int type = 1; type <= 3; type++)
+            {
+                rival.tanks.Add(new TankSummary { type = type });
+            }
+            Reply(new MsgResponseTopSummary { data = rival });
             Assert.Equal(ViewManager.RANK_PLAYERINFO, ViewManager.instance.ViewState);
             Assert.Equal("rival", Text(Hub + "PlayerInfo/Offset/PlayerName"));
+            Assert.Equal("M1A1", Text(Hub + "PlayerInfo/Offset/items[1]/tankName"));
+            Assert.Equal("Tiger", Text(Hub + "PlayerInfo/Offset/items[2]/tankName"));
 
             Click(Info + "ButtonReturn");
             Assert.Equal(ViewManager.RANK_VIEW, ViewManager.instance.ViewState);
@@ -105,7 +112,7 @@ namespace Game.Tests
             Click(Info + "HeadIcon");
             NameSelectControler dialog = UnityEngine.Object.FindObjectOfType<NameSelectControler>();
             UIInput input = dialog.transform.Find("NameInput").GetComponent<UIInput>();
-            UIButton confirm = dialog.transform.Find("Comform").GetComponent<UIButton>();
+            UIButton confirm = dialog.transform.Find("ButtonOK").GetComponent<UIButton>();
             UILabel error = dialog.transform.Find("ExceptInfo").GetComponent<UILabel>();
             Assert.Equal("tester", input.value);
             Click(dialog.transform.Find("NameRand").gameObject);
@@ -118,9 +125,14 @@ namespace Game.Tests
             input.value = "Commander";
             Assert.Equal("Commande", input.value);
             Assert.True(confirm.isEnabled);
-            Click(dialog.transform.Find("Comform").gameObject);
+            Click(dialog.transform.Find("Toggle1").gameObject);
+            Assert.False(dialog.transform.Find("Toggle0").GetComponent<UIToggle>().value);
+            Click(confirm.gameObject);
             MsgChangeName change = Assert.Single(sent.FindAll(m => m is MsgChangeName)) as MsgChangeName;
             Assert.Equal("Commande", change.newname);
+            Assert.Equal(1, change.headtype);
+            Run(1f);
+            Assert.True(dialog == null);
         }
 
         [Fact]

@@ -29,11 +29,11 @@ namespace Game.Tests
         static string Award(Msg msg)
         {
             OzTcpClient.instance.FireMsg(msg);
-            for (int i = 0; i < 40 && Shown<CommonAward>("AnimatorObjec/ItemIcon") == null; i++)
+            for (int i = 0; i < 40 && Shown<CommonAward>("PlayAnimation/AnimatorObjec/ItemIcon") == null; i++)
             {
                 Engine.Step(0.05f);
             }
-            return Shown<CommonAward>("AnimatorObjec/ItemIcon").GetComponent<UISprite>().spriteName + " " + Text<CommonAward>("AnimatorObjec/ItemNum");
+            return Shown<CommonAward>("PlayAnimation/AnimatorObjec/ItemIcon").GetComponent<UISprite>().spriteName + " " + Text<CommonAward>("PlayAnimation/AnimatorObjec/ItemNum");
         }
 
         // The popup's object under its window, when the window shows.
@@ -104,8 +104,14 @@ namespace Game.Tests
 
             Push(new MsgExchangeCode { ret = 2 });
             Assert.Equal(StringUtil.EXCHANGE_FAIL, Text<ExchangeCode>("ExceptInfo/Message"));
-            Assert.Equal("BigIcon/GoldIcon +50", Award(new MsgExchangeCode { ret = 1, gold = 50 }));
-            Run(1f);
+            Assert.Equal("BigIcon/CoinIcon +20", Award(new MsgExchangeCode { ret = 1, coin = 20, gold = 50 }));
+            for (int i = 0; i < 60 && (Shown<CommonAward>("PlayAnimation/AnimatorObjec") == null || Text<CommonAward>("PlayAnimation/AnimatorObjec/ItemNum") != "+50"); i++)
+            {
+                Engine.Step(0.05f);
+            }
+            Assert.Equal("BigIcon/GoldIcon", Shown<CommonAward>("PlayAnimation/AnimatorObjec/ItemIcon").GetComponent<UISprite>().spriteName);
+            Run(3f);
+            Assert.Null(Shown<CommonAward>());
             Assert.Null(Shown<ActivityPanelControl>());
         }
 

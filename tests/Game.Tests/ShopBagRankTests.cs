@@ -54,7 +54,7 @@ namespace Game.Tests
             CommonAward award = UnityEngine.Object.FindObjectOfType<CommonAward>();
             Run(0.3f);
             Assert.Null(Dialog.Waiting);
-            Assert.Equal("+10000", Text(award, "AnimatorObjec/ItemNum"));
+            Assert.Equal("+10000", Text(award, "PlayAnimation/AnimatorObjec/ItemNum"));
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace Game.Tests
             for (int i = 0; i < 40 && award == null; i++)
             {
                 Engine.Step(0.05f);
-                award = GameObject.Find("CommonAward(Clone)/AnimatorObjec");
+                award = GameObject.Find("CommonAward(Clone)/PlayAnimation/AnimatorObjec");
             }
             Assert.Equal("+100", award.transform.Find("ItemNum").GetComponent<UILabel>().text);
         }
