@@ -263,6 +263,7 @@ namespace UnityEngine
                 }
                 // a field of an object type (a prefab, art) takes what Resources holds at that path; none when empty
                 object v = typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
+                    : t.IsArray ? Listed(g, value, t.GetElementType())
                     : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
                 if (f != null)
                 {
@@ -275,6 +276,19 @@ namespace UnityEngine
                 return;
             }
             Debug.LogWarning("Prefab view " + view + ": cannot set " + member + "=" + value + " on " + g.name);
+        }
+
+        // An array the inspector filled with children of other names: "A|B|C", each a child (path) of the object.
+        private static Array Listed(GameObject g, string value, Type et)
+        {
+            string[] names = value.Split('|');
+            Array a = Array.CreateInstance(et, names.Length);
+            for (int i = 0; i < names.Length; i++)
+            {
+                GameObject o = g.transform.Find(names[i]).gameObject;
+                a.SetValue(et == typeof(GameObject) ? o : (object)o.GetComponent(et), i);
+            }
+            return a;
         }
 
         public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }

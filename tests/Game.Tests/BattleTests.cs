@@ -305,11 +305,22 @@ namespace Game.Tests
             Run(1f);
             Assert.Contains(sent, m => m is MsgRequestLeaveDungeon);
 
+            PlayerData.instance.playerInfo.experience = 90;
+            LocalData.instance.SetBoolValue("New_Guide_Player", true);
             Fire(new MsgResponseLeaveDungeon());
             Run(1f);
             Assert.Equal(GameUtil.SCENE_MAIN, Application.loadedLevelName);
             AccoutItem[] rows = UnityEngine.Object.FindObjectsOfType<AccoutItem>();
             Assert.Contains(rows, r => r.transform.Find("InfoValue").GetComponent<UILabel>().text == "3");
+
+            // the level reached: the level-up effect, a popup arriving meanwhile shows once it is closed
+            Fire(new MsgBuyEnergy { action = 1, num = 3, gold = 10 });
+            Run(0.5f);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<EnergyInCharge>());
+            UICamera.Click(GameObject.Find("LevelUPEffect(Clone)/ButtonClose"));
+            Run(1f);
+            Assert.Null(GameObject.Find("LevelUPEffect(Clone)"));
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<EnergyInCharge>());
         }
     }
 }

@@ -178,6 +178,9 @@ namespace Game.Tests
             Assert.Equal("5/4", Text(G + "mMakeview/Offset/MaterialNum"));
             TextEffectLogic effect = UnityEngine.Object.FindObjectOfType<TextEffectLogic>();
             Assert.Equal("10", effect.transform.Find("AnimatorObjec/ItemText").GetComponent<UILabel>().text);
+
+            Click(G + "mMakeview/Offset/TankProperty/Name2");
+            Assert.Equal(Part.PART_NAME[(int)TankPartType.ZhuangJia], Text(G + "mMakeview/Offset/PartItem/PartName"));
         }
 
         [Fact]
