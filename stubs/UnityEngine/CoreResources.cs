@@ -246,6 +246,16 @@ namespace UnityEngine
                 {
                     continue;
                 }
+                Type et = t.IsArray ? t.GetElementType() : t.IsGenericType ? t.GetGenericArguments()[0] : t;
+                Array parts = value.Length > 0 && (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) ? Parts(g, value, et) : null;
+                if (parts != null && t.IsGenericType)
+                {
+                    foreach (object o in parts)
+                    {
+                        ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(o);
+                    }
+                    return;
+                }
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
                 {
                     for (Transform x = g.transform; x != null; x = x.parent)
@@ -261,10 +271,9 @@ namespace UnityEngine
                     }
                     break;
                 }
-                // a field of an object type takes the child of that name (a link to a part of the view), else what
+                // a field of an object type takes the part that the value names (a link to a part of the view), else what
                 // Resources holds at that path (a prefab, art); none when empty
-                Transform child = value.Length == 0 ? null : g.transform.Find(value);
-                object v = child != null ? (t == typeof(GameObject) ? (object)child.gameObject : child.GetComponent(t))
+                object v = parts != null ? (t.IsArray ? parts : parts.GetValue(0))
                     : typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
                     : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
                 if (f != null)
@@ -278,6 +287,29 @@ namespace UnityEngine
                 return;
             }
             Debug.LogWarning("Prefab view " + view + ": cannot set " + member + "=" + value + " on " + g.name);
+        }
+
+        // The parts of the view that the inspector linked: "A|B|C", each a child path of the object or else of the view's
+        // root; null when one is not there.
+        private static Array Parts(GameObject g, string value, Type et)
+        {
+            Transform root = g.transform;
+            while (root.parent != null)
+            {
+                root = root.parent;
+            }
+            string[] names = value.Split('|');
+            Array a = Array.CreateInstance(et, names.Length);
+            for (int i = 0; i < names.Length; i++)
+            {
+                Transform o = g.transform.Find(names[i]) ?? root.Find(names[i]);
+                if (o == null)
+                {
+                    return null;
+                }
+                a.SetValue(et == typeof(GameObject) ? o.gameObject : (object)o.GetComponent(et), i);
+            }
+            return a;
         }
 
         public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
