@@ -131,6 +131,26 @@ public class UIToggle : MonoBehaviour
     }
 }
 
+// Shows the activate objects while the toggle on its object is on, hides them when it is off.
+public class UIToggledObjects : MonoBehaviour
+{
+    public List<GameObject> activate = new List<GameObject>();
+
+    void Awake()
+    {
+        EventDelegate.Add(GetComponent<UIToggle>().onChange, Toggle);
+    }
+
+    public void Toggle()
+    {
+        bool on = UIToggle.current.value;
+        foreach (GameObject go in activate)
+        {
+            NGUITools.SetActive(go, on);
+        }
+    }
+}
+
 public class UISlider : MonoBehaviour
 {
     public static UISlider current;

@@ -98,6 +98,9 @@ namespace Game.Tests
         public void ExchangeCodeSendsSevenLettersOrDigitsAndShowsTheServersAnswer()
         {
             Push(new MsgDailySign { action = 1, id = 0, today = 1 });
+            Assert.Null(Shown<ExchangeCode>());
+            Click<ActivityPanelControl>("ToggleExchange");
+            Assert.Null(Shown<DailyRegistration>());
             UICamera.Type(Shown<ExchangeCode>("CodeInput"), "ABC1234");
             Click<ExchangeCode>("Exchange");
             Assert.Equal("ABC1234", ((MsgExchangeCode)sent.FindLast(m => m is MsgExchangeCode)).code);
@@ -119,6 +122,7 @@ namespace Game.Tests
         public void AnExchangeCodeOfSixCharactersOrWithASymbolCannotBeSent()
         {
             Push(new MsgDailySign { action = 1, id = 0, today = 1 });
+            Click<ActivityPanelControl>("ToggleExchange");
             GameObject input = Shown<ExchangeCode>("CodeInput");
             UIButton exchange = Shown<ExchangeCode>("Exchange").GetComponent<UIButton>();
             UICamera.Type(input, "ABC123");
