@@ -233,7 +233,7 @@ namespace UnityEngine
 
         // A "member=value" entry, as the inspector held it: sets that field or property of a component of the object;
         // on an event list (UIButton onClick, UIToggle onChange...) it adds a call of the method of that name on the
-        // nearest script of the object or above it.
+        // nearest script of the object or above it, or of the object a "child/path/Method" value names in the view.
         private static void Assign(string view, GameObject g, string member, string value)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -248,13 +248,15 @@ namespace UnityEngine
                 }
                 if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
                 {
-                    for (Transform x = g.transform; x != null; x = x.parent)
+                    int slash = value.LastIndexOf('/');
+                    string method = value.Substring(slash + 1);
+                    for (Transform x = slash < 0 ? g.transform : g.transform.root.Find(value.Substring(0, slash)); x != null; x = slash < 0 ? x.parent : null)
                     {
                         foreach (MonoBehaviour s in x.gameObject.GetComponents<MonoBehaviour>())
                         {
-                            if (s.GetType().GetMethod(value, all, null, Type.EmptyTypes, null) != null)
+                            if (s.GetType().GetMethod(method, all, null, Type.EmptyTypes, null) != null)
                             {
-                                ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(Activator.CreateInstance(t.GetGenericArguments()[0], s, value));
+                                ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(Activator.CreateInstance(t.GetGenericArguments()[0], s, method));
                                 return;
                             }
                         }

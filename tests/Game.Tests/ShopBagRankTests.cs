@@ -99,8 +99,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EmptyBackpackShowsTwentyBlankSlotsAndAPressShowsNoTooltip()
+        public void ABackpackReopenedEmptyShowsTwentyBlankSlotsAndAPressShowsNoTooltip()
         {
+            OpenBag(21);
+            Run(0.5f);
+            Click(Hub + "InfoBorder/Offset/InfoDynamic(Clone)/ButtonReturn");
             BagItemLogic[] slots = OpenBag(0);
 
             Assert.Contains(sent, m => m is MsgUpdateBagInfo);

@@ -73,7 +73,10 @@ namespace Game.Tests
             Assert.Equal("[D9D7C8]hi[-]", Text(item + "Content"));
 
             Push(new MsgNotice { notice = "Server restarts at noon" });
+            Push(new MsgNotice { notice = "Double coins today" });
             Assert.Equal("Server restarts at noon", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
+            Run(10f);
+            Assert.Equal("Double coins today", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
         }
 
         [Fact]

@@ -41,6 +41,7 @@ public class BagItemLogic : DynamicComponent
         }
         else
         {
+            mItemConfig = null;
             NGUITools.SetActive(dynamic_ItemIcon.gameObject, false);
             dynamic_ItemNum.text = string.Empty;
         }
