@@ -155,14 +155,14 @@ namespace Host
                 Child(root, "Camera", typeof(Camera), typeof(UICamera)).layer = GameUtil.LAYER_UI;
                 Child(root, "mHpContainer", typeof(UIWidget));
                 Child(root, "Popup", typeof(UIWidget)).tag = "Popup";
-                Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick), typeof(FillBulletController));
+                Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick), typeof(FillBulletController), typeof(BattleUIOption));
                 Child(root, "Fire/Blink", typeof(UISprite), typeof(BlinkController));
                 Button(root, "mSniperButton", hud.SetSniper);
                 Button(root, "mSniperExitButton", hud.SetSniper);
                 Button(root, "Exit", hud.ShowExitBattleDialog);
                 Button(root, "Rank", hud.ShowRankDialog);
                 Child(root, "Buff", typeof(GameUIBuffController)).GetComponent<GameUIBuffController>().buffIconPfb = Prefab("BuffIcon");
-                Child(root, "MiniMap", typeof(MiniMapController)).GetComponent<UIAtlas>().spriteMaterial = Resources.Load<Material>("Atlas/MiniMap");
+                Child(root, "MiniMap", typeof(MiniMapController), typeof(BattleUIOption)).GetComponent<UIAtlas>().spriteMaterial = Resources.Load<Material>("Atlas/MiniMap");
                 if (team)
                 {
                     Child(root, "TeamInfo", typeof(TeamUIInfoController));

@@ -50,7 +50,7 @@ namespace Game.Tests
             File.Delete(prefs);
         }
 
-        // The client outlives Engine.Reset, the singletons don't: drop the battle handlers of earlier instances.
+        // The client outlives Engine.Reset, the singletons don't: drop the battle and chat handlers of earlier instances.
         internal static void DropStaleListeners()
         {
             IDictionary map = (IDictionary)typeof(MsgRouter).GetField("listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(OzTcpClient.instance);
@@ -59,7 +59,8 @@ namespace Game.Tests
                 for (int i = list.Count - 1; i >= 0; i--)
                 {
                     object owner = ((Delegate)list[i]).Target;
-                    if ((owner is DungeonManager && owner != DungeonManager.instance) || (owner is GameSceneManager && owner != GameSceneManager.instance))
+                    if ((owner is DungeonManager && owner != DungeonManager.instance) || (owner is GameSceneManager && owner != GameSceneManager.instance)
+                        || (owner is ChatManager && owner != ChatManager.instance))
                     {
                         list.RemoveAt(i);
                     }
@@ -117,8 +118,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EnterReplyLoadsTheMapWithTheTanksAndTheHud()
+        public void EnterReplyLoadsTheMapWithTheTanksAndTheHudAsTheEditorLaidItOut()
         {
+            BattleUIOption.SetPosX("Fire", 200f);
+            BattleUIOption.SetPosY("Fire", -100f);
             Enter(1, 10800, Player(Me, 1), Player(Enemy, 5));
 
             Assert.Equal(GameUtil.SCENE_GAME_0, Application.loadedLevelName);
@@ -130,6 +133,7 @@ namespace Game.Tests
             HPBarController bar = GameObject.Find("GameUI/mHpContainer").GetComponentsInChildren<HPBarController>(true)[0];
             Assert.Equal("enemy" + Enemy, bar.transform.Find("mPlayerName").GetComponent<UILabel>().text);
             Assert.Equal("me", Label("GameUI/mPlayerName"));
+            Assert.Equal(new Vector3(200f, -100f, 0f), GameObject.Find("GameUI/Fire").transform.localPosition);
             Run(1.2f);
             Assert.Equal("2:58", Label("GameUI/mRemainTime"));
         }

@@ -72,6 +72,7 @@ namespace Game.Tests
             Assert.Equal("rival  Lv3", Text(item + "Name"));
             Assert.Equal("[D9D7C8]hi[-]", Text(item + "Content"));
 
+            BattleTests.DropStaleListeners();
             Push(new MsgNotice { notice = "Server restarts at noon" });
             Push(new MsgNotice { notice = "Double coins today" });
             Assert.Equal("Server restarts at noon", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
