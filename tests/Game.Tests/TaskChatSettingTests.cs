@@ -72,8 +72,12 @@ namespace Game.Tests
             Assert.Equal("rival  Lv3", Text(item + "Name"));
             Assert.Equal("[D9D7C8]hi[-]", Text(item + "Content"));
 
+            BattleTests.DropStaleListeners();
             Push(new MsgNotice { notice = "Server restarts at noon" });
+            Push(new MsgNotice { notice = "Double coins today" });
             Assert.Equal("Server restarts at noon", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
+            Run(10f);
+            Assert.Equal("Double coins today", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
         }
 
         [Fact]
