@@ -194,7 +194,13 @@ public class UIPlayTween : MonoBehaviour
     }
 }
 
-// Plays the target Animation (found in its children when not set); onFinished when it stops playing.
+namespace AnimationOrTween
+{
+    public enum DisableCondition { DisableAfterReverse = -1, DoNotDisable = 0, DisableAfterForward = 1 }
+}
+
+// Plays the target Animation (found in its children when not set); onFinished when it stops playing, then hides the
+// target's object when it played in the direction disableWhenFinished names.
 public class UIPlayAnimation : MonoBehaviour
 {
     public static UIPlayAnimation current;
@@ -202,6 +208,7 @@ public class UIPlayAnimation : MonoBehaviour
     public Animation target;
     public string clipName;
     public bool resetOnPlay;
+    public AnimationOrTween.DisableCondition disableWhenFinished;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mPlaying;
@@ -255,6 +262,10 @@ public class UIPlayAnimation : MonoBehaviour
             current = this;
             EventDelegate.Execute(onFinished);
             current = previous;
+            if (target != null && (int)disableWhenFinished == (mForward ? 1 : -1))
+            {
+                NGUITools.SetActive(target.gameObject, false);
+            }
         }
     }
 }

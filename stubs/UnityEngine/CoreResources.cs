@@ -292,19 +292,14 @@ namespace UnityEngine
         }
 
         // The parts of the view that the inspector linked: "A|B|C", each a child path of the object or else of the view's
-        // root; null when one is not there.
+        // root ("." the root itself); null when one is not there.
         private static Array Parts(GameObject g, string value, Type et)
         {
-            Transform root = g.transform;
-            while (root.parent != null)
-            {
-                root = root.parent;
-            }
             string[] names = value.Split('|');
             Array a = Array.CreateInstance(et, names.Length);
             for (int i = 0; i < names.Length; i++)
             {
-                Transform o = g.transform.Find(names[i]) ?? root.Find(names[i]);
+                Transform o = names[i] == "." ? g.transform.root : g.transform.Find(names[i]) ?? g.transform.root.Find(names[i]);
                 if (o == null)
                 {
                     return null;

@@ -78,6 +78,8 @@ namespace Game.Tests
             Assert.Equal("Server restarts at noon", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
             Run(10f);
             Assert.Equal("Double coins today", Text("UI Root/Notice/NoticeOverall(Clone)/PositionTween/Content"));
+            Run(11f);
+            Assert.Null(GameObject.Find("UI Root/Notice/NoticeOverall(Clone)"));
         }
 
         [Fact]
