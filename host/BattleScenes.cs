@@ -1,4 +1,4 @@
-// The battle scenes' roots (GameUtil.SCENE_GAME_0..6): the terrain, the born and drop places, road points, a crate,
+// The battle scenes' roots (GameUtil.SCENE_GAME_0..6): the terrain, the born and drop places, road points, a crate, a tree,
 // the base flag in team battles, the object pool, the HUD (GameUI) and the GameController with its tank prefabs.
 using System;
 using UnityEngine;
@@ -55,12 +55,12 @@ namespace Host
                 pool.tankPfbList = new[] { Prefab("TankModel") };
                 pool.tankCoatingList = Assets<Texture>("Tank/Coating/", 30);
                 pool.tankDecalList = Assets<Texture>("Tank/Decal/", 30);
-                Set(pool, "DestroyObjPfb", new[] { effect, effect, effect, effect });
+                Set(pool, "DestroyObjPfb", new[] { Prefab("Tree"), effect, effect, effect });
             }, typeof(PoolManager));
         }
 
         /// <summary>A battle map. What the scene file held: terrain, born places 1..8 in a ring round the centre, drop
-        /// places 1..4, road points, a crate, the base flag when the battle is a team battle, then the HUD and the
+        /// places 1..4, road points, a crate, a tree, the base flag when the battle is a team battle, then the HUD and the
         /// GameController, which GameInitController finds.</summary>
         public static void BuildBattle()
         {
@@ -78,6 +78,11 @@ namespace Host
             GameObject crate = Root("Crate", typeof(BoxCollider), typeof(ObjOnHitController));
             crate.transform.position = MapCenter + new Vector3(0, 0, 60f);
             crate.transform.localScale = new Vector3(3f, 3f, 3f);
+            GameObject tree = Root("Tree", typeof(BoxCollider), typeof(DestroyParameter), typeof(ObjDestroy));
+            tree.GetComponent<BoxCollider>().isTrigger = true;
+            tree.GetComponent<DestroyParameter>().type = ObjDestroyType.Tree;
+            tree.transform.position = MapCenter + Quaternion.Euler(0, 225, 0) * Vector3.forward * 60f;
+            tree.transform.localScale = new Vector3(2f, 12f, 2f);
             if (team)
             {
                 Root("CenterFlag", flag => flag.GetComponent<MeshRenderer>().sharedMaterial = Resources.Load<Material>("Effect/CenterFlag"),

@@ -558,7 +558,8 @@ namespace UnityEngine
             }
             if (co.resumeAt >= 0f)
             {
-                return Time.time >= co.resumeAt;
+                // as in Unity, a WaitForSeconds (even of 0) resumes no earlier than the next frame
+                return co.frame < Time.frameCount && Time.time >= co.resumeAt;
             }
             return co.frame < Time.frameCount;
         }

@@ -29,6 +29,7 @@ namespace Game.Tests
             Engine.Reset();
             Dialog.ClearAllWindow();
             server = TestServer.Connect();
+            GameManager.Instance.Build();
             PlayerData.instance.playerId = Me;
             PlayerData.instance.playerInfo = new PlayerInfo { playerid = Me, name = "me", level = 1, coinnum = 500, goldnum = 20, curtanktype = 1, tankdata = Tank() };
             Connector.OnDebugMsg = (msg, send) => { if (send) sent.Add(msg); };
@@ -198,11 +199,14 @@ namespace Game.Tests
             Run(1f);
             Assert.InRange(Vector3.Distance(TankOf(Enemy).transform.position, new Vector3(990, 0, 990)), 0f, 1f);
 
-            DungeonPlayerInfo robot = Player(30003, 3);
-            robot.controll_id = Me;
-            MsgNotifyPlayerAdd add = new MsgNotifyPlayerAdd();
-            add.data.Add(robot);
-            Fire(add);
+            // the robot comes from the server, so it is added inside a frame's Update as in the game
+            server.HandleLine("send MsgNotifyPlayerAdd {\"data\":[{\"player_id\":30003,\"born_place\":3,\"hp\":1000,\"state\":0,\"controll_id\":" + Me + ",\"tankdata\":{\"type\":1,\"maxhp\":1000,\"speed_move\":3000}}]}");
+            DateTime end = DateTime.UtcNow.AddSeconds(5);
+            while (TankOf(30003) == null && DateTime.UtcNow < end)
+            {
+                Run(0.05f);
+                Thread.Sleep(5);
+            }
             Run(2f);
             Assert.NotNull(TankOf(30003).GetComponent<AiTankController>());
             Assert.Contains(Syncs(), s => s.playerid == 30003);

@@ -82,6 +82,19 @@ namespace Game.Tests
             }
         }
 
+        // Turns the tank in place (A or D) until the tank of that id lies straight ahead.
+        static void TurnTo(uint id)
+        {
+            Transform me = GameController.instance.FindMainRole().transform, target = GameController.instance.FindTankObject(id).transform;
+            Engine.PressKey(Vector3.Cross(me.forward, target.position - me.position).y > 0 ? KeyCode.D : KeyCode.A);
+            for (int i = 0; i < 200 && Vector3.Dot(me.forward, (target.position - me.position).normalized) < 0.99f; i++)
+            {
+                Engine.Step(0.05f);
+            }
+            Engine.PressKey(KeyCode.Space);
+            Run(0.3f);
+        }
+
         // Begin, the two move dialogs, the first target, the fire dialog, the second target, the start-fire dialog.
         void PlayToTheFixedTank()
         {
@@ -97,7 +110,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTutorialPlaysFromTheBeginDialogToItsEndAndReturns()
+        public void TheTutorialPlaysFromTheBeginDialogToItsEndAndGoesToABattle()
         {
             PlayToTheFixedTank();
             Shoot(3);
@@ -106,12 +119,15 @@ namespace Game.Tests
             Assert.Contains(sent.OfType<MsgRequestFrameSync>(), m => m.data[0].pick_id == 1);
             Run(13f);
             Assert.NotNull(GameController.instance.FindTankObject(200).GetComponent<AiTankController>());
+            TurnTo(200);
             Shoot(3);
             Run(9.7f);
 
             Assert.Contains(sent.OfType<MsgNewbieGuild>(), m => m.action == 2);
             Assert.True(LocalData.instance.GetBoolValue(LocalData.DataType.NewGuild));
-            Assert.Equal(GameUtil.SCENE_MAIN, Application.loadedLevelName);
+            Click("FinishDialog", "mButtonOk");
+            Run(1f);
+            Assert.Equal(1u, sent.OfType<MsgRequestEnterDungeon>().Single().battletype);
         }
 
         [Fact]

@@ -316,7 +316,7 @@ public class TutorialManager : MonoBehaviour
         Dialog.ShowWindow(_FinishPfb, true, true, DialogFadeType.FromCenter,
             state =>
             {
-                callback(state);
+                TutorialToBattle();
             }, true, true, null);
     }
     #endregion
