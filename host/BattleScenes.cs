@@ -158,6 +158,7 @@ namespace Host
                 Set(hud, "GameStartTeamEffectPfb", Prefab("GameStartEffect"));
                 Set(hud, "DestroyCountPfb", Array.ConvertAll(new int[10], i => Prefab("DestroyCount")));
                 Child(root, "Camera", typeof(Camera), typeof(UICamera)).layer = GameUtil.LAYER_UI;
+                Child(root, "UIAudio").tag = "UIAudio";
                 Child(root, "mHpContainer", typeof(UIWidget));
                 Child(root, "Popup", typeof(UIWidget)).tag = "Popup";
                 Child(root, "Fire", typeof(UISprite), typeof(BoxCollider), typeof(OnFireClick), typeof(FillBulletController), typeof(BattleUIOption));
