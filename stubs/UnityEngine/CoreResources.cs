@@ -248,25 +248,27 @@ namespace UnityEngine
                 }
                 Type et = t.IsArray ? t.GetElementType() : t.IsGenericType ? t.GetGenericArguments()[0] : t;
                 Array parts = value.Length > 0 && (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) ? Parts(g, value, et) : null;
-                if (parts != null && t.IsGenericType)
+                System.Collections.IList list = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)
+                    ? (System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c)) : null;
+                if (parts != null && list != null)
                 {
                     foreach (object o in parts)
                     {
-                        ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(o);
+                        list.Add(o);
                     }
                     return;
                 }
-                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                if (list != null)
                 {
                     int slash = value.LastIndexOf('/');
                     string method = value.Substring(slash + 1);
-                    for (Transform x = slash < 0 ? g.transform : g.transform.root.Find(value.Substring(0, slash)); x != null; x = slash < 0 ? x.parent : null)
+                    for (Transform x = slash < 0 ? g.transform : Part(g, value.Substring(0, slash)); x != null; x = slash < 0 ? x.parent : null)
                     {
                         foreach (MonoBehaviour s in x.gameObject.GetComponents<MonoBehaviour>())
                         {
                             if (s.GetType().GetMethod(method, all, null, Type.EmptyTypes, null) != null)
                             {
-                                ((System.Collections.IList)(f != null ? f.GetValue(c) : p.GetValue(c))).Add(Activator.CreateInstance(t.GetGenericArguments()[0], s, method));
+                                list.Add(Activator.CreateInstance(et, s, method));
                                 return;
                             }
                         }
@@ -291,15 +293,21 @@ namespace UnityEngine
             Debug.LogWarning("Prefab view " + view + ": cannot set " + member + "=" + value + " on " + g.name);
         }
 
-        // The parts of the view that the inspector linked: "A|B|C", each a child path of the object or else of the view's
-        // root ("." the root itself); null when one is not there.
+        // The part of the view that a path names: a child path of the object or else of the view's root ("." the root
+        // itself); null when it is not there.
+        private static Transform Part(GameObject g, string path)
+        {
+            return path == "." ? g.transform.root : g.transform.Find(path) ?? g.transform.root.Find(path);
+        }
+
+        // The parts of the view that the inspector linked: "A|B|C", each a Part; null when one is not there.
         private static Array Parts(GameObject g, string value, Type et)
         {
             string[] names = value.Split('|');
             Array a = Array.CreateInstance(et, names.Length);
             for (int i = 0; i < names.Length; i++)
             {
-                Transform o = names[i] == "." ? g.transform.root : g.transform.Find(names[i]) ?? g.transform.root.Find(names[i]);
+                Transform o = Part(g, names[i]);
                 if (o == null)
                 {
                     return null;
