@@ -276,8 +276,9 @@ namespace UnityEngine
                     break;
                 }
                 // a field of an object type takes the part that the value names (a link to a part of the view), else what
-                // Resources holds at that path (a prefab, art); none when empty
-                object v = parts != null ? (t.IsArray ? parts : parts.GetValue(0))
+                // Resources holds at that path (a prefab, art); none when empty; a Vector3 (localPosition=x y z) its numbers
+                float[] xyz = t == typeof(Vector3) ? Array.ConvertAll(value.Split(' '), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)) : null;
+                object v = parts != null ? (t.IsArray ? parts : parts.GetValue(0)) : xyz != null ? new Vector3(xyz[0], xyz[1], xyz[2])
                     : typeof(Object).IsAssignableFrom(t) ? (value.Length == 0 ? null : Load(value, t)) : t.IsEnum ? Enum.Parse(t, value)
                     : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
                 if (f != null)

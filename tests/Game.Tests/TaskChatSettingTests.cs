@@ -136,29 +136,41 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AHudItemDraggedPastTheScreenEdgeStaysInItsAreaAndItsPlaceIsKept()
+        public void HudItemsDraggedInAnyOrderMoveAloneStayInTheirAreasAndKeepTheirPlaces()
         {
             Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
             Click(Setting + "ButtonBattleUI");
             BattleUISetupController editor = UnityEngine.Object.FindObjectOfType<BattleUISetupController>();
-            Transform stick = editor.transform.Find("Joystick");
+            Transform stick = editor.transform.Find("Joystick"), fire = editor.transform.Find("Fire"), map = editor.transform.Find("MiniMap");
+            Vector3 stickPlace = stick.localPosition, firePlace = fire.localPosition;
             Camera camera = UICamera.currentCamera;
-            OzTouchInput.FeedDown(camera.WorldToScreenPoint(stick.position));
-            OzTouchInput.FeedMove(new Vector2(-300, 5000));
-            OzTouchInput.FeedUp(new Vector2(-300, 5000));
-            Vector3 screen = camera.WorldToScreenPoint(stick.position);
-            Assert.Equal(new Vector2(0, Screen.height * 0.5f), new Vector2(screen.x, screen.y));
-            Vector3 place = stick.localPosition;
+            OzTouchInput.FeedDown(camera.WorldToScreenPoint(fire.position));
+            OzTouchInput.FeedMove(new Vector2(300, 5000));
+            OzTouchInput.FeedUp(new Vector2(300, 5000));
+            Vector3 screen = camera.WorldToScreenPoint(fire.position);
+            Assert.Equal(new Vector2(Screen.width * 0.5f, Screen.height * 0.5f), new Vector2(screen.x, screen.y));
+            Vector2 mapScreen = camera.WorldToScreenPoint(map.position);
+            OzTouchInput.FeedDown(mapScreen);
+            OzTouchInput.FeedMove(mapScreen + new Vector2(-100, 50));
+            OzTouchInput.FeedUp(mapScreen + new Vector2(-100, 50));
+            Assert.Equal(mapScreen + new Vector2(-100, 50), (Vector2)camera.WorldToScreenPoint(map.position));
+            Vector3 firePos = fire.localPosition, mapPos = map.localPosition;
 
             UICamera.Click(editor.transform.Find("ButtonSubmit").gameObject);
             Run(1f);
             Assert.Null(GameObject.Find("BattleUISetup(Clone)"));
-            Assert.Equal(place.x, PlayerPrefs.GetFloat("Joystick_pos_x", 1f));
+            Assert.Equal(new[] { firePos.x, firePos.y, mapPos.x, mapPos.y, stickPlace.x, stickPlace.y }, new[] {
+                PlayerPrefs.GetFloat("Fire_pos_x", 1f), PlayerPrefs.GetFloat("Fire_pos_y", 1f), PlayerPrefs.GetFloat("MiniMap_pos_x", 1f),
+                PlayerPrefs.GetFloat("MiniMap_pos_y", 1f), PlayerPrefs.GetFloat("Joystick_pos_x", 1f), PlayerPrefs.GetFloat("Joystick_pos_y", 1f) });
             Assert.Equal(ViewManager.MAIN_VIEW, ViewManager.instance.ViewState);
             Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
             Click(Setting + "ButtonBattleUI");
-            stick = UnityEngine.Object.FindObjectOfType<BattleUISetupController>().transform.Find("Joystick");
-            Assert.Equal(place, stick.localPosition);
+            editor = UnityEngine.Object.FindObjectOfType<BattleUISetupController>();
+            Run(0.1f);
+            Assert.Equal(firePos, editor.transform.Find("Fire").localPosition);
+            Assert.Equal(mapPos, editor.transform.Find("MiniMap").localPosition);
+            UICamera.Click(editor.transform.Find("ButtonReset").gameObject);
+            Assert.Equal(firePlace, editor.transform.Find("Fire").localPosition);
         }
     }
 }
