@@ -166,7 +166,6 @@ namespace Game.Tests
             Click("UI Root/UIManager/MainUI/SlicedBottom/Offset/ButtonSetting");
             Click(Setting + "ButtonBattleUI");
             editor = UnityEngine.Object.FindObjectOfType<BattleUISetupController>();
-            Run(0.1f);
             Assert.Equal(firePos, editor.transform.Find("Fire").localPosition);
             Assert.Equal(mapPos, editor.transform.Find("MiniMap").localPosition);
             UICamera.Click(editor.transform.Find("ButtonReset").gameObject);
