@@ -41,7 +41,7 @@ public class AssemblyManager : MonoBehaviour
             {
                 foreach (Type mType in mTypes)
                 {
-                    mAssemblyTypes.Add(mType.Name, mType);
+                    if (!mAssemblyTypes.ContainsKey(mType.Name)) mAssemblyTypes.Add(mType.Name, mType);
                 }
             }
         }
