@@ -187,6 +187,13 @@ public class TrailController : MonoBehaviour
             mesh.triangles = triangles;
             mesh.RecalculateNormals();
         }
+        else
+        {
+            mesh.triangles = new int[0];
+            mesh.vertices = vertices;
+            mesh.colors = colors;
+            mesh.uv = uv;
+        }
     }
     
     private void OnRenderObject()
