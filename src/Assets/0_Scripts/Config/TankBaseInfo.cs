@@ -84,7 +84,7 @@ public class TankBaseInfo : BaseConfig
         config.Cost4 = int.Parse(value[14]);
         config.Cost5 = int.Parse(value[15]);
         config.EqMaxLevel = int.Parse(value[16]);
-        config.MoneyIncRate = float.Parse(value[17]);
+        config.MoneyIncRate = float.Parse(value[17], System.Globalization.CultureInfo.InvariantCulture);
         config.Unlock = int.Parse(value[18]);
         config.Level = int.Parse(value[19]);
         config.Name = value[20];
