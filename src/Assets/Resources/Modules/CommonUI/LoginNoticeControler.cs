@@ -45,13 +45,14 @@ public class LoginNoticeControler : MonoBehaviour
         }   
         else
         {
-            Destroy(mInstance);
+            Destroy(this);
         }
     }
 
     void OnDestroy()
     {
-        mInstance = null;
+        if (mInstance == this)
+            mInstance = null;
     }
 
     void OnEnable()
