@@ -24,7 +24,7 @@ public class LoginPanelAnim : MonoBehaviour
 
     public void Show()
     {
-        if (gameObject.activeSelf)
+        if (gameObject.activeSelf && !mIsHide)
         {
             OnShow();
             return;
