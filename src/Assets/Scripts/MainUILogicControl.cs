@@ -1352,6 +1352,7 @@ public class MainUILogicControl : MonoBehaviour
 		OzTcpClient.instance.RemoveMessageListener<MsgRefreshTankAttribute>(OnResponseRefreshTankAttribute);
 		OzTcpClient.instance.RemoveMessageListener<MsgPutTankToLibrary>(OnResponsePutTankToLibrary);
 		OzTcpClient.instance.RemoveMessageListener<MsgAddTankLibraryNum>(OnResponseAddTankLibraryNum);
+		OzTcpClient.instance.RemoveMessageListener<MsgBuyTank>(OnResponseBuyTank);
 		OzTcpClient.instance.RemoveMessageListener<MsgBuyCoating>(OnResponseBuyCoating);
 		OzTcpClient.instance.RemoveMessageListener<MsgEquipCoating>(OnResponseEquipCoating);
 		OzTcpClient.instance.RemoveMessageListener<MsgBuySign>(OnResponseBuySign);
