@@ -129,7 +129,7 @@ public class NameSelectControler : MonoBehaviour
 
         if (!string.IsNullOrEmpty(custom_name) && IsValid(custom_name))
         {
-            if(custom_name != PlayerData.instance.playerInfo.name) ExceptInfo.text = string.Empty;
+            if(PlayerData.instance.playerInfo == null || custom_name != PlayerData.instance.playerInfo.name) ExceptInfo.text = string.Empty;
             Comform.isEnabled = true;
         }
         else
