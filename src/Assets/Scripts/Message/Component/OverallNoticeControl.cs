@@ -39,7 +39,7 @@ public class OverallNoticeControl : MonoBehaviour
         }
         else
         {
-            Destroy(mInstance);
+            Destroy(this);
         }
     }
 
