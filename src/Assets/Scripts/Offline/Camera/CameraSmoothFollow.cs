@@ -252,6 +252,7 @@ public class CameraSmoothFollow : MonoBehaviour {
 		mTarget = mRealTarget;
 		mTargetTank = mRealTargetTank;
 		mMode = CameraMode.Normal;
+		if(mTarget == null) return;
 		
 		Vector3 tPos = mTarget.position;
 		Quaternion tRotation = Quaternion.Euler (0, mTarget.eulerAngles.y, 0);
@@ -290,6 +291,7 @@ public class CameraSmoothFollow : MonoBehaviour {
 				mFocusTimer = 0f;
 				mFocusTarget = null;
 				Reset();
+				if(mTarget == null) return;
 			}
 		}
 		//射击效果
