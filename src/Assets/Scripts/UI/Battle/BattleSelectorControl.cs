@@ -377,7 +377,7 @@ public class BattleSelectorControl : MonoBehaviour
 
     private void OnBattleInviteTeamer()
     {
-        if (mInInviteCool)
+        if (mInInviteCool || mInviteItems == null)
         { 
             return;
         }
