@@ -137,6 +137,8 @@ public class LegionApplyItem : GridItem
 				string.Format(StringUtil.TIME_BETWEEN_MINUTE, spanleft.Minutes.ToString()) +
 				string.Format(StringUtil.TIME_BETWEEN_SECOND, spanleft.Seconds.ToString());
 
+			if (LocalGuildInfo.instance.SelfInGuile == null)
+				return;
 			uint level = LocalGuildInfo.instance.SelfInGuile.guild_level;
 			if (level == (UInt32)Legion.LegionLevel.Leader || level == (UInt32)Legion.LegionLevel.ViceLeader)
 			{
