@@ -38,7 +38,7 @@ public class AreaListController : LoginPanelAnim
         }
         uint totalAreaCount = GameSceneManager.instance.totalAreaCount;
         uint areaShowNum = GameSceneManager.instance.AreaShowNum;
-        int totalPageIndex = (int)(totalAreaCount / areaShowNum);
+        int totalPageIndex = (int)((totalAreaCount + areaShowNum - 1) / areaShowNum) - 1;
         if (totalPageIndex >= 0 && totalPageIndex < mAreaGroupItemList.Count)
         {
             OnClickAreaGroupItem(mAreaGroupItemList[totalPageIndex]);
@@ -97,9 +97,9 @@ public class AreaListController : LoginPanelAnim
     {
         uint totalAreaCount = GameSceneManager.instance.totalAreaCount;
         uint areaShowNum = GameSceneManager.instance.AreaShowNum;
-        uint groupNum = totalAreaCount / areaShowNum;   
+        uint groupNum = (totalAreaCount + areaShowNum - 1) / areaShowNum;   
         mAreaGroupItemList = new List<GameObject>();
-        for (int i = 0; i <= groupNum; i++)
+        for (int i = 0; i < groupNum; i++)
         {
             long begin = i * areaShowNum + 1;
             long end = (i + 1) * areaShowNum;
