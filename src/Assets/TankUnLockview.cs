@@ -103,6 +103,7 @@ public class TankUnLockview : BaseUIControl
     {
         mType = TankPartType.None;
         TankBlueprintData bluedata = tank.GetNetObject() as TankBlueprintData;
+        if (bluedata == null) return;
         ConsumeItemConfig conConfig = null;
         int number = 0;
         int total = 0;
