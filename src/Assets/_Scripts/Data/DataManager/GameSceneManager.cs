@@ -125,6 +125,7 @@ public class GameSceneManager
         {
             DebugConsole.Log(string.Format("Enter Dungeon fail, error:{0}", msgRes.failreason));
             ProtoBuf.Net.Logger.Log(string.Format("Enter Dungeon fail, error:{0}", msgRes.failreason), ProtoBuf.Net.LogLevel.Err);
+            Dialog.CloseWaiting();
             return;
         }
         Dialog.CloseWaiting();
@@ -502,7 +503,9 @@ public class GameSceneManager
         else
         {
             GameUtil.Log(string.Format("Connect Login Server Failed. {0}", PlayerData.instance.accountName));
-            
+            Dialog.CloseWaiting();
+            RemoveMessageListener();
+            OnNetError();
         }
     }
     public void OnConnectLoginInScene(string ip, int port)
@@ -583,6 +586,7 @@ public class GameSceneManager
         RemoveMessageListener();
         AddMessageListener();
         mVersionCallback = callback;
+        mIsGetAreaInfo = false;
         
         OzTcpClient.instance.Close();
         OzTcpClient.instance.connectResultHandler += OnAreaServerConnected;
@@ -660,7 +664,7 @@ public class GameSceneManager
             lastAreaID = (int)mTotalAreaCount;
             autoChooseArea = true;
         }
-        uint groupIndex = (uint)UnityEngine.Mathf.FloorToInt(lastAreaID / (int)AreaShowNum);
+        uint groupIndex = (uint)UnityEngine.Mathf.FloorToInt((lastAreaID - 1) / (int)AreaShowNum);
         GetAreaInfo(groupIndex, delegate(uint index, MsgResponseAreaInfo info, uint totalCount)
         {
             foreach (ClientAreaInfo areaInfo in info.info)
