@@ -62,7 +62,7 @@ public class DirectoryUtil
         for (int i = 0, length = dinfo.Length; i < length; ++i)
         {
 			DeleteDirectory(dinfo[i].FullName);
-			dinfo[i].Delete();
+			if (Directory.Exists(dinfo[i].FullName)) dinfo[i].Delete();
         }
         info.Delete();
 		return true;
