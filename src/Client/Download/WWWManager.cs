@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class WWWManager : MonoBehaviour {
 	
-	private Dictionary <string , AssetBundle > mAssetBundleDic;
+	private Dictionary <string , AssetBundle > mAssetBundleDic = new Dictionary<string, AssetBundle>();
 	
 	static public WWWManager Instance
 	{
