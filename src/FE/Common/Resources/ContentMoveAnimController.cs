@@ -72,7 +72,7 @@ public class ContentMoveAnimController : MonoBehaviour
         }
         else
         {
-            MoveObj.transform.localPosition = Vector3.zero;
+            MoveObj.transform.localPosition = new Vector3(0, defaultPos.y, defaultPos.z);
             SetAlpha(1f);
         }
     }
@@ -178,7 +178,7 @@ public class ContentMoveAnimController : MonoBehaviour
             if (!sprite.gameObject.activeSelf)
                 continue;
 
-            sprite.color = new Color(1, 1, 1, alpha);
+            sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, alpha);
         }
     }
 
