@@ -40,6 +40,7 @@ public class TankSkillItem : MonoBehaviour
         mSkillData = data;
         if (mSkillData != null)
         {
+            NGUITools.SetActive(SkillIcon.gameObject, true);
             SkillIcon.spriteName = "Parts/Skill" + mSkillData.Type;
             if (mSkillData.Value > 0)
             {
