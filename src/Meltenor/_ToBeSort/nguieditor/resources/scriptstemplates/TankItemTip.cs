@@ -58,7 +58,7 @@ public class TankItemTip : MonoBehaviour
 
     protected void UpdateTipContent(int iEffectType,float rate)
     {
-        if (iEffectType > 0 && iEffectType < PropertyItem.PropertyNameIndex.Length)
+        if (iEffectType > 0 && iEffectType <= PropertyItem.PropertyNameIndex.Length)
         {
             string effecttype = PropertyItem.PropertyNameIndex[iEffectType - 1];
             TipContent.text = "+ " + rate + "% " + effecttype;
