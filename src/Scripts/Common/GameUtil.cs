@@ -257,7 +257,7 @@ public static class GameUtil
     {
         get
         {
-			return  "jar:file://" + Application.persistentDataPath + "/";
+			return  "file://" + Application.persistentDataPath + "/";
         }
     }
 
