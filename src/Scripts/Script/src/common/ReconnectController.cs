@@ -31,6 +31,7 @@ public class ReconnectController : MonoBehaviour
         else
         {
             GameSceneManager.instance.OnConnenctGameInScene(ip, port);
+            OzTcpClient.instance.connectResultHandler -= OnConnected;
             OzTcpClient.instance.connectResultHandler += OnConnected;
         }
     }
