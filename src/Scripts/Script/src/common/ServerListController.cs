@@ -71,7 +71,7 @@ public class ServerListController : MonoBehaviour
         }
 
         currentServer=PlayerPrefs.GetString("Server", startingServer);
-        if (string.IsNullOrEmpty(this.mServer) && this.serverList!=null && this.serverList.Length > 0)
+        if (this.mDictionary.Count == 0 && this.serverList!=null && this.serverList.Length > 0)
             currentServer = this.serverList[0];
     }
 
@@ -124,7 +124,7 @@ public class ServerListController : MonoBehaviour
             mInstance = this;
             DontDestroyOnLoad(gameObject);
             currentServer = PlayerPrefs.GetString("Server", startingServer);
-            if (string.IsNullOrEmpty(mServer) && serverList != null && serverList.Length > 0)
+            if (mDictionary.Count == 0 && serverList != null && serverList.Length > 0)
                 currentServer=serverList[0];
         }
     }
