@@ -38,7 +38,7 @@ public class CoatManager{
             mCoatList.Add(coat);
         }
 
-        for (int i = 0; i < Size; i++)
+        for (int i = 0; i < Size + 1; i++)
         {
             Coat coat = mCoatList[i];
             if (coat.IsSpecial())
