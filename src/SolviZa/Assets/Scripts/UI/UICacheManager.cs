@@ -47,10 +47,10 @@ public class UICacheManager : MonoBehaviour {
         }
         mCacheWindows = new BetterList<MonoBehaviour>();
         mCacheMessage = new Dictionary<TypeKey, Msg>();
-        NGUITools.SetActive(mActivityPanel.gameObject, false);
-        NGUITools.SetActive(mEnergyInCharge.gameObject, false);
-        NGUITools.SetActive(mOffLineReward.gameObject, false);
-        NGUITools.SetActive(mMailSystem.gameObject, false);
+        if (mActivityPanel != null) NGUITools.SetActive(mActivityPanel.gameObject, false);
+        if (mEnergyInCharge != null) NGUITools.SetActive(mEnergyInCharge.gameObject, false);
+        if (mOffLineReward != null) NGUITools.SetActive(mOffLineReward.gameObject, false);
+        if (mMailSystem != null) NGUITools.SetActive(mMailSystem.gameObject, false);
     }
 
     void OnEnable()
@@ -195,28 +195,28 @@ public class UICacheManager : MonoBehaviour {
 
     private bool CacheWindowShow(Msg msg)
     {
-        if (mMailSystem.IsShow || mEnergyInCharge.IsShow || mOffLineReward.IsShow || mActivityPanel.IsShow)
+        if ((mMailSystem != null && mMailSystem.IsShow) || (mEnergyInCharge != null && mEnergyInCharge.IsShow) || (mOffLineReward != null && mOffLineReward.IsShow) || (mActivityPanel != null && mActivityPanel.IsShow))
         {
             MsgDailySign dailySign = msg as MsgDailySign;
-            if (dailySign != null && !mActivityPanel.IsShow && dailySign.today == 1 && !mCacheMessage.ContainsKey(TypeKey.MsgDailySign))
+            if (dailySign != null && (mActivityPanel == null || !mActivityPanel.IsShow) && dailySign.today == 1 && !mCacheMessage.ContainsKey(TypeKey.MsgDailySign))
             {
                 mCacheMessage.Add(TypeKey.MsgDailySign, dailySign);
                 return true;
             }
             MsgOffLineReward offLineReward = msg as MsgOffLineReward;
-            if (offLineReward != null && !mOffLineReward.IsShow && !mCacheMessage.ContainsKey(TypeKey.MsgOffLineReward))
+            if (offLineReward != null && (mOffLineReward == null || !mOffLineReward.IsShow) && !mCacheMessage.ContainsKey(TypeKey.MsgOffLineReward))
             {
                 mCacheMessage.Add(TypeKey.MsgOffLineReward, offLineReward);
                 return true;
             }
             MsgBuyEnergy buyEnergy = msg as MsgBuyEnergy;
-            if (buyEnergy != null && !mEnergyInCharge.IsShow && !mCacheMessage.ContainsKey(TypeKey.MsgBuyEnergy))
+            if (buyEnergy != null && (mEnergyInCharge == null || !mEnergyInCharge.IsShow) && !mCacheMessage.ContainsKey(TypeKey.MsgBuyEnergy))
             {
                 mCacheMessage.Add(TypeKey.MsgBuyEnergy, buyEnergy);
                 return true;
             }
             MsgMailInfo mailInfo = msg as MsgMailInfo;
-            if (mailInfo != null && !mMailSystem.IsShow && !mCacheMessage.ContainsKey(TypeKey.MsgMailInfo))
+            if (mailInfo != null && (mMailSystem == null || !mMailSystem.IsShow) && !mCacheMessage.ContainsKey(TypeKey.MsgMailInfo))
             {
                 mCacheMessage.Add(TypeKey.MsgMailInfo, mailInfo);
                 return true;
