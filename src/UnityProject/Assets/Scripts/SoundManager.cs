@@ -107,7 +107,7 @@ public class SoundManager : MonoBehaviour
 
                     if (prefab == null)
                     {
-                        go = new GameObject("_Sound_");
+                        go = new GameObject("_Sound_", typeof(SoundManager));
                     }
                 }
 
@@ -367,6 +367,11 @@ public class SoundManager : MonoBehaviour
         }
 
         yield return www;
+        if (!string.IsNullOrEmpty(www.error) || www.assetBundle == null)
+        {
+            isLoading = false;
+            yield break;
+        }
         assetBundles.Add(name, www.assetBundle);
         isLoading = false;
         PlayMusic(name);
@@ -529,6 +534,24 @@ public class SoundManager : MonoBehaviour
 
 
         float curTime = Time.deltaTime;
+
+        if (fadeout != Fadeout.none)
+        {
+            timer += curTime;
+            if (timer < fadeOutTime)
+            {
+                mMusicAudio.volume = Mathf.SmoothStep(volume, 0.0f, timer / fadeOutTime);
+            }
+            else
+            {
+                mMusicAudio.Stop();
+                if (fadeout == Fadeout.stop)
+                {
+                    mMusicAudio.clip = null;
+                }
+                fadeout = Fadeout.none;
+            }
+        }
 
         if (mIsMoveFadeOut == true)
         {
