@@ -588,4 +588,9 @@ public class GameUIController : MonoBehaviour
 	{
 		LoginAdapter.instance.RequestGameExit();
 	}
+
+	private void OnApplicationQuit()
+	{
+		OnApplicationPause();
+	}
 }
