@@ -614,6 +614,7 @@ public class AiTankController : TankController
             if (each == self) continue;
 
             TankController tank_ctl = each.GetComponent<TankController>();
+            if (tank_ctl == null || tank_ctl.isDead) continue;
             if (ctl.Camp!=0 && ctl.Camp == tank_ctl.Camp) continue;// 温和友好国家里的坦克 都是一国人 所以不攻击他们
 
             Vector3 vEachPos = each.transform.position;
