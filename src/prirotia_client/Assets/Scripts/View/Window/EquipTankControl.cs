@@ -214,7 +214,7 @@ public class EquipTankControl : BaseUIControl
 		{
 			Coat c = baseObj as Coat;
 			totalTime = c.TimeCanEquip;
-			time = 0;
+			time = totalTime;
 		}
 		else if(baseObj.GetType() == typeof(Sign))
 		{
