@@ -45,6 +45,7 @@ public class FullScreenControl : MonoBehaviour
         {
             NGUITools.SetActive(MainUI, true);
             NGUITools.SetActive(OutUI, false);
+            NGUITools.SetActive(ButtonFull, true);
             NGUITools.SetActive(ButtonReturn, false);
         }
     }
