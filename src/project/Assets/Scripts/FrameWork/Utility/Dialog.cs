@@ -300,6 +300,8 @@ public class Dialog {
                 GameObject goModal = NGUITools.AddChild(root, PrefabPool.instance.GetPrefabByKeyName("CommonUI/PopModal"));
 
                 Transform modalTrans = goModal.transform;
+                modalTrans.name = GameUtil.UI_POP_MODAL;
+                NGUITools.SetActive(modalTrans.gameObject, false);
 
                 UIWidget widget = goModal.GetComponent<UIWidget>();
                 if (widget != null)
