@@ -79,7 +79,7 @@ public class BlueprintTankBaseInfo : BaseConfig
 		temp.RotationBody = int.Parse(value[6]);
 		temp.RotationTurret = int.Parse(value[7]);
 		temp.PriceType = int.Parse(value[8]);
-		temp.MoneyIncRate = float.Parse(value[9]);
+		temp.MoneyIncRate = float.Parse(value[9], System.Globalization.CultureInfo.InvariantCulture);
 		temp.SpCoat = value[10];
 		temp.Unlock = int.Parse(value[11]);
 		temp.Name = value[12];
