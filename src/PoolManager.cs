@@ -16,7 +16,7 @@ public class PoolManager : MonoBehaviour {
 						go.name = "_Pool_";
 					}
 					if (gameObj == null) {
-						go = new GameObject("_Pool_");
+						go = new GameObject("_Pool_", typeof(PoolManager));
 					}
 				}
 				mIns = go.GetComponent<PoolManager>();
