@@ -31,7 +31,10 @@ public class MessageWindow : CustomWindow
 		{
 			if (string.IsNullOrEmpty(value))
 			{
-				NGUITools.SetActive(mButtonCancel.gameObject, false);
+				if (mButtonCancel != null)
+				{
+					NGUITools.SetActive(mButtonCancel.gameObject, false);
+				}
 				if (mButtonOk != null)
 				{
 					mButtonOk.transform.localPosition = new Vector3(0, mButtonOk.transform.localPosition.y,0);
