@@ -211,7 +211,7 @@ public class LegionMemberItem : GridItem
             else
             {
                 NGUITools.SetActive(ButtonAppoint.gameObject, false);
-                if (LocalGuildInfo.instance.SelfInGuile.guild_level == 99)
+                if (LocalGuildInfo.instance.SelfInGuile != null && LocalGuildInfo.instance.SelfInGuile.guild_level == 99)
                 {
                     NGUITools.SetActive(ButtonDropout.gameObject, true);
                     DropoutContent.text = StringUtil.DROP_OUT_OTHER;
