@@ -79,7 +79,7 @@ public class LegionNotice : MonoBehaviour
         if (mGuildData != null)
         {
             GuildMember member = LocalGuildInfo.instance.SelfInGuile;
-            if (member.guild_level == 99 || member.guild_level == 100) //副军长 军长可编辑
+            if (member != null && (member.guild_level == 99 || member.guild_level == 100)) //副军长 军长可编辑
             {
                 NoticeEditor.value = !NoticeEditor.value;
                 if (!NoticeEditor.value)
