@@ -64,6 +64,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FirstWindowWithoutModalLeavesOneHiddenOverlayForTheNext()
+        {
+            GameObject tip = new GameObject("Tip");
+            Dialog.ShowWindow(tip, true, false);
+            Assert.False(tip.transform.parent.Find(GameUtil.UI_POP_MODAL).gameObject.activeSelf);
+
+            Dialog.ShowMessage("second", "提示", null);
+            Assert.True(GameObject.Find(GameUtil.UI_POP_MODAL).activeInHierarchy);
+            Assert.Equal(3, tip.transform.parent.childCount); // the one overlay, the tip and the message
+        }
+
+        [Fact]
         public void AlertKeepsThreeAPositionAndShiftsTheOlderOnesUp()
         {
             List<ShowedDialog> alerts = new List<ShowedDialog>();

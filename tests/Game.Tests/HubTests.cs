@@ -65,6 +65,7 @@ namespace Game.Tests
             Assert.Equal(ViewManager.MAIN_VIEW, ViewManager.instance.ViewState);
             Assert.True(Shown("MainBorder"));
             Assert.Null(GameObject.Find("UI Root/UIManager/FullScreen/ButtonReturn"));
+            Assert.NotNull(GameObject.Find("UI Root/UIManager/FullScreen/ButtonFull"));
         }
 
         [Fact]

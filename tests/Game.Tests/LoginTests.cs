@@ -156,6 +156,30 @@ namespace Game.Tests
             Run(0.4f);
             Assert.True(EnterPanelShowsArea());
             Assert.Null(Find("LoginController/mAreaList"));
+
+            // asked for again while the list still fades out, the list stays
+            UICamera.Click(Find("LoginController/mEnter/areaText"));
+            Run(0.4f);
+            UICamera.Click(row.gameObject);
+            Run(0.1f);
+            UICamera.Click(Find("LoginController/mEnter/areaText"));
+            Run(0.4f);
+            Assert.NotNull(Find("LoginController/mAreaList"));
+        }
+
+        [Fact]
+        public void TenAreasMakeOneGroupThatTheListOpensOn()
+        {
+            Assert.True(RunUntil(EnterPanelShowsArea));
+            server.HandleLine("send MsgResponsePublishVersion {\"cur_version\":1006,\"compatible_version\":1006,\"area_size\":10}");
+            Assert.True(RunUntil(() => GameSceneManager.instance.totalAreaCount == 10));
+            Assert.DoesNotContain(sent, m => m is MsgRequestAreaInfo && ((MsgRequestAreaInfo)m).start_id != 1);
+
+            UICamera.Click(Find("LoginController/mEnter/areaText"));
+            Run(0.4f);
+            UILabel[] groups = Find("LoginController/mAreaList/groupItemContainer").GetComponentsInChildren<UILabel>();
+            Assert.Equal(new[] { "1" + StringUtil.AREA + " - 10" + StringUtil.AREA }, System.Array.ConvertAll(groups, g => g.text));
+            Assert.NotNull(Find("LoginController/mAreaList/areaItemContainer").GetComponentInChildren<AreaItemController>());
         }
 
         [Fact]
