@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The legion screen of the GameUI scene as the host builds it (J28-J30); replies fed through OzTcpClient.
+    // The legion screen of the GameUI scene as the host builds it; replies fed through OzTcpClient.
     public class LegionTests : HubScene
     {
         const string Legion = Hub + "LegionBorder/Offset/RootPanel/";

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The hub's popups (J11-J15) in the GameUI scene as the host builds it, opened by the messages the server pushes.
+    // The hub's popups in the GameUI scene as the host builds it, opened by the messages the server pushes.
     public class PopupTests : HubScene
     {
         public PopupTests()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Tasks, chat and notices, settings and the battle HUD editor (J16-J18) in the GameUI scene as the host builds it.
+    // Tasks, chat and notices, settings and the battle HUD editor in the GameUI scene as the host builds it.
     public class TaskChatSettingTests : HubScene
     {
         const string Border = Hub + "TaskBorder/Offset/";
