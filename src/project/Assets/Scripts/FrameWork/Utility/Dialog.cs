@@ -314,7 +314,6 @@ public class Dialog {
                     if (modal)
                     {
                         NGUITools.SetActive(modalTrans.gameObject, true);
-                        modalTrans.name = GameUtil.UI_POP_MODAL;
 
                         if (modalClickable)
                         {
