@@ -137,6 +137,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuideStepLiftsItsTipsOntoTheGuideAndTheGarageClickPutsEachBack()
+        {
+            Transform guide = NewPlayerGuideManager.instance.ParentTrans;
+            GameObject panel = new GameObject("TipPanel");
+            Transform already = new GameObject("Tip0").transform;
+            already.parent = guide;
+            Transform tip = new GameObject("Tip1").transform;
+            tip.parent = panel.transform;
+            NewPlayerGuideLoginc logic = panel.AddComponent<NewPlayerGuideLoginc>();
+            Host.Scenes.Set(logic, "TipObject", new[] { already, tip });
+            Host.Scenes.Set(logic, "TipStep", GuideCommon.TANK_GARAGE_MSG);
+
+            Reply(new MsgPlayerGuideStep { step = GuideCommon.TANK_GARAGE_MSG });
+            Assert.Same(guide, tip.parent);
+            Click(Hub + "MainBorder/Offset/ButtonTanKeKu");
+            Assert.Same(guide, already.parent);
+            Assert.Same(panel.transform, tip.parent);
+        }
+
+        [Fact]
         public void PaidRenameShowsTheServersRefusalsAndAcceptance()
         {
             LocalData.instance.SetBoolValue("New_Guide_Player", true);

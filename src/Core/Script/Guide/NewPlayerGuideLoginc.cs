@@ -33,8 +33,8 @@ public class NewPlayerGuideLoginc : MonoBehaviour {
             Vector3 localPosi = Vector3.zero;
             int i = 0;
             foreach (Transform trans in TipObject) {
+                mOriginPrarent.Add(trans.parent);
                 if (trans.parent != NewPlayerGuideManager.instance.ParentTrans) {
-                    mOriginPrarent.Add(trans.parent);
                     NGUITools.SetActive(trans.gameObject, false);
                     trans.parent = NewPlayerGuideManager.instance.ParentTrans;
                     if (TipPosi != null && TipPosi.Length > 0) {
